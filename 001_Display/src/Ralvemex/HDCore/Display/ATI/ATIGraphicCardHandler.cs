@@ -1,0 +1,357 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Ralvemex.HDCore.Display.ATI {
+    /// <summary>
+    /// The driver loader and lists are created before the scan, because ScanAdapters uses them.
+    /// </summary>
+    public class ATIGraphicCardHandler : IDisposable {
+        internal bool isInitialized;
+        internal NativeModuleLoader driverApi;
+        internal int cardCount;
+        internal List<int> adapterIndices;
+        internal List<CardDetails> cardDetails;
+        internal List<CardReadings> cardReadings;
+        internal Random random;
+        internal GraphicCardHandler.GraphicCardInfo cardInfo;
+
+        /// <summary>
+        /// Same as passing true, so only adapters the driver reports as active are listed.
+        /// </summary>
+        public ATIGraphicCardHandler() {
+            this.Initialize();
+            this.ScanAdapters(true);
+        }
+
+        public ATIGraphicCardHandler(bool Active) {
+            this.Initialize();
+            this.ScanAdapters(Active);
+        }
+
+        /// <summary>
+        /// The index is a position in the scanned list, not a driver adapter index. The getters
+        /// below all read the list filled by Refresh, so they return 0 until Refresh has run once.
+        /// </summary>
+        public int GetCurrentFanSpeedPercent(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0;
+            }
+
+            return this.cardReadings[activeAdapterIndex].lf;
+        }
+
+        public int GetCurrentFanSpeed(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0;
+            }
+
+            return this.cardReadings[activeAdapterIndex].lg;
+        }
+
+        public int GetCurrentActivity(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0;
+            }
+
+            return this.cardReadings[activeAdapterIndex].lc;
+        }
+
+        public float GetCurrentEngineClockSpeed(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0.0f;
+            }
+
+            return this.cardReadings[activeAdapterIndex].ky;
+        }
+
+        public float GetCurrentMemoryClockSpeed(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0.0f;
+            }
+
+            return this.cardReadings[activeAdapterIndex].kz;
+        }
+
+        public int GetCurrentDownstreamWidthPCI(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0;
+            }
+
+            return this.cardReadings[activeAdapterIndex].ld;
+        }
+
+        public float GetCurrentTemperature(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0.0f;
+            }
+
+            return this.cardReadings[activeAdapterIndex].la;
+        }
+
+        public float GetCurrentVoltage(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardReadings.Count) {
+                return 0.0f;
+            }
+
+            return this.cardReadings[activeAdapterIndex].lb;
+        }
+
+        /// <summary>
+        /// Reads the list filled at construction, so this works before any Refresh.
+        /// </summary>
+        public string GetCardName(int activeAdapterIndex) {
+            if (activeAdapterIndex >= this.cardDetails.Count) {
+                return StringResolver.ResolveString(-71950688);
+            }
+
+            return this.cardDetails[activeAdapterIndex].lo;
+        }
+
+        /// <summary>
+        /// A snapshot taken in Initialize. Refresh does not update it.
+        /// </summary>
+        public GraphicCardHandler.GraphicCardInfo GetCardInfo() {
+            return this.cardInfo;
+        }
+
+        /// <summary>
+        /// This always equals the number of entries in cardDetails, since both grow together in
+        /// ScanAdapters.
+        /// </summary>
+        public int GetCardCount() {
+            return this.cardCount;
+        }
+
+        public bool CardInstalled() {
+            return this.cardCount > 0;
+        }
+
+        public void Refresh() {
+            this.RefreshReadings();
+        }
+
+        /// <summary>
+        /// The loader is shut down only if Initialize got far enough to create it.
+        /// </summary>
+        public void Dispose() {
+            if (this.driverApi != null) {
+                this.driverApi.Shutdown();
+            }
+        }
+
+        /// <summary>
+        /// Any exception is swallowed. The handler is then left with isInitialized false and
+        /// whatever fields were set before the failure.
+        /// </summary>
+        internal void Initialize() {
+            try {
+                this.driverApi = new NativeModuleLoader();
+                this.adapterIndices = new List<int>();
+                this.cardDetails = new List<CardDetails>();
+                this.cardReadings = new List<CardReadings>();
+                this.random = new Random();
+                this.cardInfo = GraphicCardHandler.GetGraphicCardInfo();
+                this.isInitialized = true;
+            } catch {
+                this.isInitialized = false;
+            }
+        }
+
+        /// <summary>
+        /// The lists are rebuilt from scratch, so scanning again does not append duplicates.
+        /// </summary>
+        internal void ScanAdapters(bool activeOnly) {
+            // Khởi tạo danh sách
+            this.adapterIndices = new List<int>();
+            this.cardDetails = new List<CardDetails>();
+            this.cardCount = 0;
+
+            // This starts non-zero, so if an entry point is missing, every later step that checks
+            // it is skipped.
+            int currentErrorCode = -1;
+            int numAdapters = 0;
+
+            if (this.driverApi.GetStopFunction() != null) {
+                currentErrorCode = this.driverApi.GetStopFunction()(this.driverApi.Allocator, 0);
+            }
+
+            if (currentErrorCode == 0) {
+                if (this.driverApi.GetResetFunction() != null) {
+                    this.driverApi.GetResetFunction()(ref numAdapters);
+                }
+
+                if (numAdapters > 0) {
+                    AdapterList AdapterStruct = new AdapterList();
+
+                    if (this.driverApi.GetReleaseFunction() != null) {
+                        // The structure is copied into unmanaged memory, filled by the driver,
+                        // then copied back out.
+                        int adapterInfoSize = Marshal.SizeOf((object)AdapterStruct);
+                        IntPtr adapterInfoPtr = Marshal.AllocCoTaskMem(adapterInfoSize);
+                        Marshal.StructureToPtr((object)AdapterStruct, adapterInfoPtr, false);
+
+                        if (this.driverApi.GetReleaseFunction() != null) {
+                            currentErrorCode = this.driverApi.GetReleaseFunction()(adapterInfoPtr, adapterInfoSize);
+                        }
+
+                        if (currentErrorCode == 0) {
+                            AdapterStruct = (AdapterList)Marshal.PtrToStructure(adapterInfoPtr, ((object)AdapterStruct).GetType());
+                            Marshal.FreeCoTaskMem(adapterInfoPtr);
+
+                            int status = 0;
+
+                            for (int i2 = 0; i2 < numAdapters; i2++) {
+                                if (this.driverApi.GetInitializeFunction() != null) {
+                                    currentErrorCode = this.driverApi.GetInitializeFunction()(AdapterStruct.hd[i2].ge, ref status);
+                                }
+
+                                if (currentErrorCode == 0) {
+                                    // When activeOnly is false, inactive adapters are kept and the
+                                    // flag records their state.
+                                    if (status != 0 || !activeOnly) {
+                                        CardDetails adapter = new CardDetails();
+                                        adapter.lh = (status == 0) ? false : true;
+                                        // adapterIndices and cardDetails are appended in the same
+                                        // order. RefreshReadings relies on this to pair them by
+                                        // position.
+                                        this.adapterIndices.Add(AdapterStruct.hd[i2].ge);
+                                        adapter.lo = AdapterStruct.hd[i2].gk.Trim();
+                                        this.cardCount++;
+
+                                        CardCapabilities adapterCapabilities = default(CardCapabilities);
+
+                                        if (this.driverApi.GetQueryFunction() != null) {
+                                            currentErrorCode = this.driverApi.GetQueryFunction()(
+                                                AdapterStruct.hd[i2].ge,
+                                                0,
+                                                out adapterCapabilities);
+                                        }
+
+                                        // If the query fails, the adapter is still added with
+                                        // default details. Both fan flags then stay false, so
+                                        // RefreshReadings skips both fan reads for it.
+                                        if (currentErrorCode == 0) {
+                                            // Bit 1 and bit 4 of kd decide which fan reads
+                                            // RefreshReadings attempts.
+                                            adapter.li = (adapterCapabilities.kd & 1) == 1;
+                                            adapter.lj = (adapterCapabilities.kd & 4) == 4;
+                                            adapter.lk = adapterCapabilities.kf;
+                                            adapter.lm = adapterCapabilities.ke;
+                                            adapter.ll = adapterCapabilities.kh;
+                                            adapter.ln = adapterCapabilities.kg;
+                                        }
+
+                                        this.cardDetails.Add(adapter);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The list is replaced on each call. Its positions match cardDetails, with one entry per
+        /// scanned adapter, even when every read fails.
+        /// </summary>
+        internal void RefreshReadings() {
+            // Khởi tạo danh sách
+            this.cardReadings = new List<CardReadings>();
+
+            int cIndex = 0;
+            int result;
+            CardReadings adapterStat;
+            TemperatureReading adapterTemperature;
+            FanSpeedReading adapterFanSpeed;
+            FanSpeedReading adapterFanRpm;
+            PerformanceReading adapterCurrentAll;
+
+            foreach (int lIndex in this.adapterIndices) {
+                adapterStat = new CardReadings();
+                adapterTemperature = new TemperatureReading();
+
+                // Reset before each read. A missing entry point or a failed call leaves the field
+                // at its default of 0.
+                result = -1;
+                if (this.driverApi.GetControlFunction() != null) {
+                    result = this.driverApi.GetControlFunction()(lIndex, 0, out adapterTemperature);
+                }
+
+                if (result == 0) {
+                    // The raw value is scaled by 1/1000, so 65000 becomes 65.0.
+                    adapterStat.la = (float)(adapterTemperature.kx / 1000.0f);
+                }
+
+                // cIndex walks cardDetails in step with adapterIndices.
+                if (this.cardDetails[cIndex].li) {
+                    // Fan speed attempt
+                    result = -1;
+                    adapterFanSpeed = new FanSpeedReading();
+                    // kt is set before the call because the struct is passed by ref and carries
+                    // the request to the driver.
+                    adapterFanSpeed.kt = 1;
+                    if (this.driverApi.GetCloseDeviceFunction() != null) {
+                        result = this.driverApi.GetCloseDeviceFunction()(lIndex, 0, ref adapterFanSpeed);
+                    }
+
+                    if (result == 0) {
+                        adapterStat.lf = adapterFanSpeed.ku;
+                    }
+                }
+
+                if (this.cardDetails[cIndex].lj) {
+                    // Fan RPM attempt
+                    result = -1;
+                    adapterFanRpm = new FanSpeedReading();
+                    adapterFanRpm.kt = 2;
+                    if (this.driverApi.GetCloseDeviceFunction() != null) {
+                        result = this.driverApi.GetCloseDeviceFunction()(lIndex, 0, ref adapterFanRpm);
+                    }
+
+                    if (result == 0) {
+                        adapterStat.lg = adapterFanRpm.ku;
+                    }
+                }
+
+                // Performance stats check
+                result = -1;
+                adapterCurrentAll = new PerformanceReading();
+                if (this.driverApi.GetOpenDeviceFunction() != null) {
+                    result = this.driverApi.GetOpenDeviceFunction()(lIndex, out adapterCurrentAll);
+                }
+
+                if (result == 0) {
+                    // The first value is scaled by 1/1000, so 1100 becomes 1.1. Both clocks are
+                    // scaled by 1/100, so 85000 becomes 850.0.
+                    adapterStat.lb = (float)(adapterCurrentAll.kl / 1000.0f);
+                    adapterStat.lc = adapterCurrentAll.km;
+                    adapterStat.ld = adapterCurrentAll.kp;
+                    adapterStat.le = adapterCurrentAll.kn;
+                    adapterStat.ky = (float)(adapterCurrentAll.kj / 100.0f);
+                    adapterStat.kz = (float)(adapterCurrentAll.kk / 100.0f);
+                }
+
+                // Add status to list
+                this.cardReadings.Add(adapterStat);
+                cIndex++;
+            }
+        }
+
+        /// <summary>
+        /// These are three fixed 256-character inline strings, so the struct has a fixed native
+        /// size.
+        /// </summary>
+        internal struct AdapterNameRecord {
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            public String Name;
+
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            public String DriverPath;
+
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            public String Identifier;
+        }
+    }
+}
