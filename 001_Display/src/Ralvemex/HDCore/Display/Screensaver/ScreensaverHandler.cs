@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using Microsoft.Win32;
 
-namespace Ralvemex.HDCore.Display.Screensaver
+namespace Ralvemex.HDCore.ScreensaverHandler
 {
     public class ScreensaverHandler
     {
@@ -116,9 +116,15 @@ namespace Ralvemex.HDCore.Display.Screensaver
         {
             try
             {
+                // The program that TurnOnScreensaverByProcess started from the registry value.
+                string name = System.IO.Path.GetFileNameWithoutExtension(GetScreensaverExecutable()).ToUpper();
+                if (name.Length == 0)
+                {
+                    return false;
+                }
                 foreach (Process p in Process.GetProcesses())
                 {
-                    if (p.ProcessName.ToUpper().StartsWith("SCRNSAVE.EXE"))
+                    if (System.IO.Path.GetFileName(p.ProcessName).ToUpper().StartsWith(name))
                     {
                         // Only the first matching process is stopped before returning.
                         p.Kill();

@@ -1,0 +1,47 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Microsoft.Win32;
+using Ralvemex.HDCore.ScreensaverHandler;
+using Xunit;
+
+public class ScreensaverHandlerTests
+{
+    static void SetScreensaver(string path)
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop"))
+        {
+            key.SetValue("SCRNSAVE.EXE", path);
+        }
+    }
+
+    static bool Running(string name)
+    {
+        return Process.GetProcesses().Any(p => Path.GetFileName(p.ProcessName).StartsWith(name));
+    }
+
+    [Fact]
+    public void StartsAndStopsTheConfiguredProgram()
+    {
+        SetScreensaver(Path.GetFullPath("../../../../stubs/screensaver/scrsaver.sh"));
+        ScreensaverHandler handler = new ScreensaverHandler();
+
+        Assert.True(handler.TurnOnScreensaverByProcess());
+        Thread.Sleep(500);
+        Assert.True(Running("scrsaver"));
+
+        Assert.True(handler.TurnOffScreensaverByProcess());
+        Thread.Sleep(500);
+        Assert.False(Running("scrsaver"));
+    }
+
+    [Fact]
+    public void NothingStartsWithoutAProgram()
+    {
+        SetScreensaver("");
+        ScreensaverHandler handler = new ScreensaverHandler();
+        Assert.False(handler.TurnOnScreensaverByProcess());
+        Assert.False(handler.TurnOffScreensaverByProcess());
+    }
+}
