@@ -29,12 +29,12 @@ namespace Ralvemex.MPCore {
 			/// DiskVolumeDeviceClass constructor
 			/// </summary>
 			public DiskVolumeDeviceClass()
-				: base(new Guid("{53f56307-b6bf-11d0-94f2-00a0c91efb8b}")) {
+				: base(new Guid("{53f5630d-b6bf-11d0-94f2-00a0c91efb8b}")) {
 				// Drives whose lookup fails are left out. A later drive with the same volume name
 				// overwrites the earlier entry.
 				foreach (string lDrive in Environment.GetLogicalDrives()) {
 					StringBuilder lLogicalDrive = new StringBuilder(1024);
-					if (MountDevice.GetLogicalDrive(lDrive, lLogicalDrive, lLogicalDrive.Capacity)) {
+					if (NativeMethods.GetVolumeNameForVolumeMountPoint(lDrive, lLogicalDrive, lLogicalDrive.Capacity)) {
 						LogicalDrives[lLogicalDrive.ToString()] = lDrive.Replace(@"\", string.Empty);
 					}
 				}
@@ -48,7 +48,7 @@ namespace Ralvemex.MPCore {
 			/// Makes this device class produce DiskVolume objects instead of plain DiskDevice
 			/// objects.
 			/// </summary>
-			internal override DiskDevice NewDiskDevice(DeviceClass pDeviceClass, CfgMgr32.DevInfoData pInfoData, string pDevicePath, int pInstanceIndex) {
+			internal override DiskDevice CreateDiskDevice(DeviceClass pDeviceClass, NativeMethods.SP_DEVINFO_DATA pInfoData, string pDevicePath, int pInstanceIndex) {
 				return new DiskVolume(pDeviceClass, pInfoData, pDevicePath, pInstanceIndex);
 			}
 			#endregion
@@ -83,7 +83,7 @@ namespace Ralvemex.MPCore {
 
 
 			#region Constructor
-			internal DiskVolume(DeviceClass pDeviceClass, CfgMgr32.DevInfoData pInfoData, string pDevicePath, int pInstanceIndex)
+			internal DiskVolume(DeviceClass pDeviceClass, NativeMethods.SP_DEVINFO_DATA pInfoData, string pDevicePath, int pInstanceIndex)
 				: base(pDeviceClass, pInfoData, pDevicePath, pInstanceIndex) {
 			}
 			#endregion
@@ -102,7 +102,7 @@ namespace Ralvemex.MPCore {
 					if (mVolumeName == null) {
 						StringBuilder vn = new StringBuilder(1024);
 						// The mount point must end in a backslash.
-						MountDevice.GetVolumeNameForVolumeMountPoint(this.Path + @"\", vn, vn.Capacity);
+						NativeMethods.GetVolumeNameForVolumeMountPoint(this.Path + @"\", vn, vn.Capacity);
 						if (vn.Length > 0) {
 							mVolumeName = vn.ToString();
 						}
@@ -166,7 +166,7 @@ namespace Ralvemex.MPCore {
 					List<int> diskIndices = new List<int>();
 					if (LogicalDrive != null) {
 						// Opens the volume itself, for example "\\?\C:", not a file on it.
-						IntPtr devHandle = MountDevice.CreateHandle(@"\\?\" + this.LogicalDrive, GenericRead, FileShareReadWrite, IntPtr.Zero, OpenExisting, 0, IntPtr.Zero);
+						IntPtr devHandle = NativeMethods.CreateFile(@"\\?\" + this.LogicalDrive, GenericRead, FileShareReadWrite, IntPtr.Zero, OpenExisting, 0, IntPtr.Zero);
 						// -1 is the invalid handle value. The Win32 error is raised as an
 						// exception.
 						if (devHandle.ToInt32() == -1) {
@@ -178,11 +178,11 @@ namespace Ralvemex.MPCore {
 							try {
 								// The handle is closed whether or not the control call succeeds,
 								// before the buffer is parsed.
-								MountDevice.GetDiskIndices(devHandle, IoctlVolumeGetVolumeDiskExtents,
+								NativeMethods.DeviceIoControl(devHandle, IoctlVolumeGetVolumeDiskExtents,
 								  IntPtr.Zero, 0, tempInPtr, 1024, out returnedLength, (IntPtr)0);
 							}
 							finally {
-								MountDevice.CloseHandle(devHandle);
+								NativeMethods.CloseHandle(devHandle);
 							}
 							// A zero length means no extents were written, and the volume then has
 							// no indices.
@@ -191,8 +191,8 @@ namespace Ralvemex.MPCore {
 								for (int i = 0; i < numberOfDiskExtents; i++) {
 									// The count is a 4-byte int, but the extent array starts 8
 									// bytes in. Extent i lies at 8 + i * extent size.
-									IntPtr diskExtentPtr = new IntPtr(tempInPtr.ToInt32() + Marshal.SizeOf(typeof(long)) + i * Marshal.SizeOf(typeof(MountDevice.DiskExtent)));
-									MountDevice.DiskExtent de = (MountDevice.DiskExtent)Marshal.PtrToStructure(diskExtentPtr, typeof(MountDevice.DiskExtent));
+									IntPtr diskExtentPtr = new IntPtr(tempInPtr.ToInt32() + Marshal.SizeOf(typeof(long)) + i * Marshal.SizeOf(typeof(NativeMethods.DiskExtent)));
+									NativeMethods.DiskExtent de = (NativeMethods.DiskExtent)Marshal.PtrToStructure(diskExtentPtr, typeof(NativeMethods.DiskExtent));
 									diskIndices.Add(de.DiskIndex);
 								}
 							}
@@ -296,17 +296,17 @@ namespace Ralvemex.MPCore {
 			/// <summary>
 			/// Path may be null and index -1, as for devices built by Parent.
 			/// </summary>
-			internal DiskDevice(DeviceClass pDeviceClass, CfgMgr32.DevInfoData pInfoData, string pPath, int pIndex) {
+			internal DiskDevice(DeviceClass pDeviceClass, NativeMethods.SP_DEVINFO_DATA pInfoData, string pPath, int pIndex) {
 				if (pDeviceClass == null) {
 					throw new ArgumentNullException("pDeviceClass");
 				}
 				if (pInfoData == null) {
 					throw new ArgumentNullException("pInfoData");
 				}
-				this.jz = pDeviceClass;
-				this.jy = pPath;
-				this.ki = pInfoData;
-				this.ke = pIndex;
+				this._parent = pDeviceClass;
+				this._path = pPath;
+				this._devinfoData = pInfoData;
+				this._devIndex = pIndex;
 			}
 			#endregion
 			#region Public Properties
@@ -315,7 +315,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public int Index {
 				get {
-					return ke;
+					return _devIndex;
 				}
 			}
 			/// <summary>
@@ -324,7 +324,7 @@ namespace Ralvemex.MPCore {
 			[Browsable(false)]
 			public DeviceClass DeviceClass {
 				get {
-					return jz;
+					return _parent;
 				}
 			}
 			/// <summary>
@@ -332,7 +332,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public string Path {
 				get {
-					return jy;
+					return _path;
 				}
 			}
 			/// <summary>
@@ -340,7 +340,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public int InstanceHandle {
 				get {
-					return ki.DevInst;
+					return _devinfoData.devInst;
 				}
 			}
 			/// <summary>
@@ -350,7 +350,7 @@ namespace Ralvemex.MPCore {
 				get {
 					// Read from the device on first use and reused. A null result is fetched again
 					// next time.
-					return kb ?? (kb = jz.GetDeviceProperty(ki, DevicePropertyClass, null));
+					return _class ?? (_class = _parent.GetRegistryStringProperty(_devinfoData, DevicePropertyClass, null));
 				}
 			}
 			/// <summary>
@@ -358,7 +358,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public string ClassGuid {
 				get {
-					return kc ?? (kc = jz.GetDeviceProperty(ki, DevicePropertyClassGuid, null));
+					return _classGuid ?? (_classGuid = _parent.GetRegistryStringProperty(_devinfoData, DevicePropertyClassGuid, null));
 				}
 			}
 			/// <summary>
@@ -366,7 +366,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public string Description {
 				get {
-					return ka ?? (ka = jz.GetDeviceProperty(ki, DevicePropertyDescription, null));
+					return _deviceDescription ?? (_deviceDescription = _parent.GetRegistryStringProperty(_devinfoData, DevicePropertyDescription, null));
 				}
 			}
 			/// <summary>
@@ -374,7 +374,7 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public string FriendlyName {
 				get {
-					return kh ?? (kh = jz.GetDeviceProperty(ki, DevicePropertyFriendlyName, null));
+					return _friendlyName ?? (_friendlyName = _parent.GetRegistryStringProperty(_devinfoData, DevicePropertyFriendlyName, null));
 				}
 			}
 			/// <summary>
@@ -382,12 +382,12 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public DiskDeviceCapabilities Capabilities {
 				get {
-					// A nonzero kf is returned as is. Otherwise the capabilities are queried on
+					// A nonzero _capabilities is returned as is. Otherwise the capabilities are queried on
 					// every access.
-					if (kf != 0) {
-						return kf;
+					if (_capabilities != 0) {
+						return _capabilities;
 					}
-					return (DiskDeviceCapabilities)jz.GetDevicePropertyInt(ki, DevicePropertyCapabilities, 0);
+					return (DiskDeviceCapabilities)_parent.GetRegistryInt32Property(_devinfoData, DevicePropertyCapabilities, 0);
 				}
 			}
 			/// <summary>
@@ -409,14 +409,14 @@ namespace Ralvemex.MPCore {
 				get {
 					// A nonzero return leaves the parent null, and the lookup is tried again on
 					// the next access.
-					if (kd == null) {
+					if (_parentDevice == null) {
 						int pParentHandle = 0;
-						int ret = CfgMgr32.LocateDeviceInstance(ref pParentHandle, ki.DevInst, 0);
+						int ret = NativeMethods.CM_Get_Parent(ref pParentHandle, _devinfoData.devInst, 0);
 						if (ret == 0) {
-							kd = new DiskDevice(jz, jz.GetDevInfoData(pParentHandle), null, -1);
+							_parentDevice = new DiskDevice(_parent, _parent.GetDevInfoData(pParentHandle), null, -1);
 						}
 					}
-					return kd;
+					return _parentDevice;
 				}
 			}
 			/// <summary>
@@ -424,20 +424,20 @@ namespace Ralvemex.MPCore {
 			/// </summary>
 			public virtual List<DiskDevice> RemovableDevices {
 				get {
-					if (kg == null) {
-						kg = new List<DiskDevice>();
+					if (_lockedBy == null) {
+						_lockedBy = new List<DiskDevice>();
 						// A removable device lists only itself. Otherwise the list comes from the
 						// nearest removable ancestor, and it is empty if there is none.
 						if ((this.Capabilities & DiskDeviceCapabilities.Removable) != 0) {
-							kg.Add(this);
+							_lockedBy.Add(this);
 						}
 						else if (Parent != null) {
 							foreach (DiskDevice d in Parent.RemovableDevices) {
-								kg.Add(d);
+								_lockedBy.Add(d);
 							}
 						}
 					}
-					return kg;
+					return _lockedBy;
 				}
 			}
 			#endregion
@@ -460,12 +460,12 @@ namespace Ralvemex.MPCore {
 					if (allowUI) {
 						// With dialogs allowed, the return value is not checked and every device
 						// is tried.
-						CfgMgr32.DeviceInstanceRequestState(d.InstanceHandle, IntPtr.Zero, null, 0, 0);
+						NativeMethods.CM_Request_Device_Eject(d.InstanceHandle, IntPtr.Zero, null, 0, 0);
 					}
 					else {
 						StringBuilder vetoName = new StringBuilder(1024);
-						CfgMgr32.PNP_VETO_TYPE vetoType;
-						int funcReturnValue = CfgMgr32.DeviceInstanceRequestState(d.InstanceHandle, out vetoType, vetoName, vetoName.Capacity, 0);
+						NativeMethods.PNP_VETO_TYPE vetoType;
+						int funcReturnValue = NativeMethods.CM_Request_Device_Eject(d.InstanceHandle, out vetoType, vetoName, vetoName.Capacity, 0);
 						// A failed call returns an empty string and a veto returns the veto type
 						// name. Null means every request went through.
 						if (funcReturnValue != 0) {

@@ -159,7 +159,7 @@ namespace Ralvemex.MPCore
         }
 
         /// <summary>
-        /// Single-line variant that uses dialogHeader, not a caller-given heading, and reports no
+        /// Single-line variant that uses the plugin name, not a caller-given heading, and reports no
         /// answer.
         /// </summary>
         private void OwnConfirmationDialog(string _Message)
@@ -168,7 +168,7 @@ namespace Ralvemex.MPCore
 
             if (waitScreen != null)
             {
-                waitScreen.SetHeading(dialogHeader);
+                waitScreen.SetHeading(pluginInfo);
                 waitScreen.SetLine(1, _Message);
                 waitScreen.DoModal(GetActiveWindow());
             }
@@ -201,7 +201,7 @@ namespace Ralvemex.MPCore
             {
                 // Controls are reset before the heading, default button and lines are set.
                 confirmationScreen.ResetAllControls();
-                confirmationScreen.SetHeading(dialogHeader);
+                confirmationScreen.SetHeading(pluginInfo);
                 confirmationScreen.SetDefaultToYes(dialogDefaultCheck);
                 // Every "{0}" in _Message1 is replaced. With a null _Value the text is shown
                 // unchanged, placeholder included.
@@ -591,7 +591,7 @@ namespace Ralvemex.MPCore
                     return "ko";
 
                 case LocalisationLanguage.Danish:
-                    return "nl";
+                    return "da";
 
                 default:
                     return "en";
@@ -893,6 +893,17 @@ namespace Ralvemex.MPCore
             internal static extern bool SetupDiGetDeviceRegistryProperty(IntPtr deviceInfoSet, SP_DEVINFO_DATA deviceInfoData, Int32 property, out Int32 propertyRegDataType, IntPtr propertyBuffer, Int32 propertyBufferSize, out Int32 requiredSize);
             [DllImport("setupapi.dll")]
             internal static extern uint SetupDiDestroyDeviceInfoList(IntPtr deviceInfoSet);
+
+            /// <summary>
+            /// One entry of the volume's disk extents: the disk number, padded to 8 bytes, then the
+            /// extent's offset and length, 24 bytes in all.
+            /// </summary>
+            internal struct DiskExtent
+            {
+                internal int DiskIndex;
+                internal long StartingOffset;
+                internal long ExtentLength;
+            }
 
             internal struct STORAGE_DEVICE_NUMBER
             {
@@ -1273,6 +1284,8 @@ namespace Ralvemex.MPCore
             private List<DiskDevice> _lockedBy;
             private string _deviceDriveLetter;
             private readonly NativeMethods.SP_DEVINFO_DATA _devinfoData;
+            private string _class;
+            private string _classGuid;
 
             #endregion
 

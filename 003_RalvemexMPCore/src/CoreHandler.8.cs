@@ -1,6 +1,4 @@
 namespace Ralvemex.MPCore {
-	using System.Speech.Synthesis;
-	using System.Speech.AudioFormat;
 	using System.IO.Ports;
 	using System.Net.Sockets;
 

@@ -48,7 +48,7 @@ namespace Ralvemex.MPCore
 		public string GetProcessorFeatures()
 		{
 			string systemProcssorFeatures = string.Empty;
-			if (IsProcessorFeaturePresent(UInt32.Parse("7")))
+			if (IsProcessorFeaturePresent(UInt32.Parse("3")))
 			{
 				systemProcssorFeatures += MPStrings.executeMMXInstructions;
 			}
@@ -57,7 +57,7 @@ namespace Ralvemex.MPCore
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executePFInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("12")))
+			if (IsProcessorFeaturePresent(UInt32.Parse("6")))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeXMMIInstructions;
@@ -251,7 +251,7 @@ namespace Ralvemex.MPCore
 				pVoid.dwEventType = (int)RestoreEvent.END_SYSTEM_CHANGE;
 				// The same END_SYSTEM_CHANGE, sent with CANCELLED_OPERATION as the type, cancels
 				// the point instead of completing it.
-				pVoid.dwRestorePtType = (int)RestoreType.CANCELLED_OPERATION;
+				pVoid.dwRestorePtType = (int)RestoreType.CancelledOperation;
 				pVoid.llSequenceNumber = restoreSequence;
 				SRSetRestorePointW(ref pVoid, out pStatusMgrStatus);
 			}
@@ -1027,9 +1027,8 @@ namespace Ralvemex.MPCore
 			}
 			else
 			{
-				// Fixed-date rules return midnight, because the transition's TimeOfDay is not
-				// added here, unlike the floating case above.
-				return new DateTime(year, transition.Month, transition.Day);
+				// Fixed-date rules add the transition's time of day, as the floating case above.
+				return new DateTime(year, transition.Month, transition.Day) + transition.TimeOfDay.TimeOfDay;
 			}
 		}
 
@@ -1145,15 +1144,10 @@ namespace Ralvemex.MPCore
 			// check if timezone is currently in daylight mode in the year
 			if (timezone.IsDaylightSavingTime(date))
 			{
-				// check if daylight transition is current date more than the date end transition
-				if (date.Day > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year).Day)
+				// The next-year start is chosen once the date is past this year's start transition.
+				if (date > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year))
 				{
-					// The next-year start is chosen only when both the day and the month of the
-					// date are past this year's start transition.
-					if (date.Month > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year).Month)
-					{
-						return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(1).Year);
-					}
+					return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(1).Year);
 				}
 			}
 			if (!this.IsTimezoneTransitionInSameYear(timezoneRule, date.Year))
@@ -1177,15 +1171,10 @@ namespace Ralvemex.MPCore
 			// check if timezone is currently in daylight mode in the year
 			if (timezone.IsDaylightSavingTime(date))
 			{
-				// check if daylight transition is current date more than the date start transition
-				if (date.Day > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year).Day)
+				// The next-year end is chosen once the date is past this year's end transition.
+				if (date > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year))
 				{
-					// The next-year end is chosen only when both the day and the month of the date
-					// are past this year's end transition.
-					if (date.Month > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year).Month)
-					{
-						return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(1).Year);
-					}
+					return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(1).Year);
 				}
 			}
 			if (!this.IsTimezoneTransitionInSameYear(timezoneRule, date.Year))
@@ -1363,7 +1352,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetConfirmationDialogMode(bool showDialog)
 		{
-			DialogDefaultStandard = showDialog;
+			debugAllDialogsEnabled = showDialog;
 		}
 
 		/// <summary>
@@ -1371,7 +1360,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetConfirmationDialogFullScreenMode(bool showDialogFullScreen)
 		{
-			DialogDefaultFullScreen = showDialogFullScreen;
+			debugFullscreenDialogsEnabled = showDialogFullScreen;
 		}
 
 		/// <summary>
@@ -1379,7 +1368,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetNotificationDialogMode(bool showDialog)
 		{
-			DialogNotificationStandard = showDialog;
+			debugAllNotificationsEnabled = showDialog;
 		}
 
 		/// <summary>
@@ -1387,7 +1376,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetNotificationDialogFullScreenMode(bool showDialogFullScreen)
 		{
-			DialogNotificationFullScreen = showDialogFullScreen;
+			debugFullscreenNotificationsEnabled = showDialogFullScreen;
 		}
 
 		/// <summary>
@@ -1395,7 +1384,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetNotificationDialogTimeout(int showTimeout)
 		{
-			DialogNotificationTimeout = showTimeout;
+			notificationDisplayTimeSecs = showTimeout;
 		}
 
 		/// <summary>
@@ -1403,7 +1392,7 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void SetConfirmationButtonMode(bool buttonYesDefault)
 		{
-			DialogDefaultYesNoButton = buttonYesDefault;
+			dialogDefaultCheck = buttonYesDefault;
 		}
 
 		/// <summary>

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using MediaPortal.Configuration;
+using MediaPortal.GUI.Library;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The host stand-in's base folder for all tests, and a person answering its dialogs.</summary>
+static class TestHost
+{
+    public static readonly string BaseFolder = Path.Combine(Path.GetTempPath(), "screencontrol-tests-" + Guid.NewGuid().ToString("N"));
+
+    static TestHost()
+    {
+        Config.BaseFolder = BaseFolder;
+    }
+
+    public static void Init()
+    {
+    }
+
+    public static string LogText()
+    {
+        return File.Exists(Log.FileName) ? File.ReadAllText(Log.FileName) : string.Empty;
+    }
+
+    /// <summary>Waits until the condition holds, at most the given seconds.</summary>
+    public static bool WaitFor(Func<bool> condition, int seconds = 10)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!condition())
+        {
+            if (DateTime.Now > end) return false;
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        return true;
+    }
+
+    /// <summary>Clicks the named control of the next dialog that opens.</summary>
+    public static void Answer(string controlName, Action<Form> before = null)
+    {
+        Thread thread = new Thread(() =>
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                Thread.Sleep(50);
+                Form[] forms;
+                try
+                {
+                    forms = new Form[Application.OpenForms.Count];
+                    ((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                foreach (Form form in forms)
+                {
+                    Control[] found = form.Controls.Find(controlName, true);
+                    if (found.Length > 0 && form.Visible)
+                    {
+                        form.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            if (before != null) before(form);
+                            ((Button)found[0]).PerformClick();
+                        }));
+                        return;
+                    }
+                }
+            }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+    }
+}
