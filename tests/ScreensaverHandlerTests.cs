@@ -44,4 +44,15 @@ public class ScreensaverHandlerTests
         Assert.False(handler.TurnOnScreensaverByProcess());
         Assert.False(handler.TurnOffScreensaverByProcess());
     }
+
+    [Fact]
+    public void ScreensaverFlags()
+    {
+        ScreensaverHandler handler = new ScreensaverHandler();
+        handler.TurnOffScreensaver();
+        Assert.False(handler.GetScreensaverEnabledState());
+        handler.TurnOnScreensaver();
+        Assert.True(handler.GetScreensaverEnabledState());
+        Assert.False(handler.GetScreensaverRunningState());
+    }
 }

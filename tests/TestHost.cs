@@ -40,6 +40,26 @@ static class TestHost
         return true;
     }
 
+    /// <summary>Lets the forms of this thread handle their pending events.</summary>
+    public static void Pump()
+    {
+        for (int i = 0; i < 10; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(30);
+        }
+    }
+
+    /// <summary>Runs xdotool, as a person at the X display would act.</summary>
+    public static void Xdotool(string arguments)
+    {
+        using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
+        {
+            process.WaitForExit(10000);
+        }
+        Pump();
+    }
+
     /// <summary>Clicks the named control of the next dialog that opens.</summary>
     public static void Answer(string controlName, Action<Form> before = null)
     {
