@@ -13,9 +13,19 @@ static class TestHost
 {
     public static readonly string BaseFolder = Path.Combine(Path.GetTempPath(), "screencontrol-tests-" + Guid.NewGuid().ToString("N"));
 
+    /// <summary>Where the Windows system-call stand-in writes what it was asked to do.</summary>
+    public static readonly string Win32Log = Path.Combine(BaseFolder, "win32.log");
+
     static TestHost()
     {
+        Directory.CreateDirectory(BaseFolder);
         Config.BaseFolder = BaseFolder;
+        Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
+    }
+
+    public static string Win32LogText()
+    {
+        return File.Exists(Win32Log) ? File.ReadAllText(Win32Log) : string.Empty;
     }
 
     public static void Init()

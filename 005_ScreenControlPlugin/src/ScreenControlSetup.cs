@@ -548,7 +548,7 @@ namespace ScreenControlPlugin
     		
     		// Select appropriate DLL call
     		
-    		if (tvDeviceType == TVDeviceType.SAMSUNG_TV)
+    		if (tvDeviceType == TVDeviceType.Samsung)
     		{
     			// The connection is made with the plugin name as the client name and the handler's
     			// default port; the IP address comes from the four address text boxes.
