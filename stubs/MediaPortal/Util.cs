@@ -16,6 +16,15 @@ namespace MediaPortal.Util
         Hibernate
     }
 
+    public static class Utils
+    {
+        /// <summary>True when the TV plug-in (plugins\windows\TvPlugin.dll) is installed.</summary>
+        public static bool UsingTvServer
+        {
+            get { return File.Exists(Path.Combine(Path.Combine(MediaPortal.Configuration.Config.GetFolder(MediaPortal.Configuration.Config.Dir.Plugins), "windows"), "TvPlugin.dll")); }
+        }
+    }
+
     public static class WindowsController
     {
         public static bool ExitWindows(RestartOptions how, bool force)
