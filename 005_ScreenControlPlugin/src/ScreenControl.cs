@@ -443,16 +443,16 @@ namespace ScreenControlPlugin
                 if (developmentModeEnabled && keyAction.wID == GUIAction.ActionType.ACTION_KEY_PRESSED)
                 {
                     // The configured key strings act as sets of characters, and any character in
-                    // them triggers the action. An empty string never matches. Refresh is checked
-                    // before full refresh, then screenshot, so a character listed in more than one
-                    // uses the first.
+                    // them triggers the action. An empty string never matches. Refresh (windows and
+                    // references) is checked before full refresh (also fonts and textures), then
+                    // screenshot, so a character listed in more than one uses the first.
                     if (developmentMode.RefreshKey.IndexOf((char)keyAction.m_key.KeyChar, 0) != -1)
                     {
-                        coreHandler.HardResetMPGraphicEngine();
+                        coreHandler.SoftResetMPGraphicEngine();
                     }
                     else if (developmentMode.RefreshFullKey.IndexOf((char)keyAction.m_key.KeyChar, 0) != -1)
                     {
-                        coreHandler.SoftResetMPGraphicEngine();
+                        coreHandler.HardResetMPGraphicEngine();
                     }
                     else if (developmentMode.ScreenshotKey.IndexOf((char)keyAction.m_key.KeyChar, 0) != -1)
                     {
@@ -565,10 +565,9 @@ namespace ScreenControlPlugin
             // hook handlers were installed.
             if (sender == Clock && hookHandlerInstalled && screenHandlerInstalled && coreHandler.IsMPInForeground())
             {
-                // Both branches require DisableControls to be false, so the timers run whenever
-                // DisableControls is off, whatever developmentModeEnabled says.
+                // The timers run unless development mode is on with its screen controls disabled.
                 if ((developmentModeEnabled && !developmentMode.DisableControls) ||
-                    (!developmentModeEnabled && !developmentMode.DisableControls))
+                    !developmentModeEnabled)
                 {
                     // Jump timer
                     if (jumpScreenEnabled && !jumpScreen.TimeoutReached && CheckIfTimerElapsed(jumpScreen.TimerEnd))
@@ -665,7 +664,7 @@ namespace ScreenControlPlugin
 
                 speechEnabled = xmlreader.GetValueAsBool(pluginReference.Name, "SpeechRecognitionEnabled", false);
                 speech.StartListeningAtStartup = xmlreader.GetValueAsBool(pluginReference.Name, "SpeechRecognitionStartListening", false);
-                speech.Language = (CoreHandler.SpeechLanguageType)xmlreader.GetValueAsInt(pluginReference.Name, "SpeechRecognitionLanguage", (int)CoreHandler.SpeechLanguageType.US);
+                speech.Language = (CoreHandler.SpeechLanguageType)xmlreader.GetValueAsInt(pluginReference.Name, "SpeechRecognitionLanguage", (int)CoreHandler.SpeechLanguageType.English);
                 // Array indexes follow the command enums. For example, slot 0 of ListeningCommand
                 // is Start and slot 1 is Stop, so stored order matters.
                 for (int i = 0; i < maxSpeechListeningCommands; i++)
@@ -815,35 +814,39 @@ namespace ScreenControlPlugin
                 dialogMenu.Reset();
                 dialogMenu.SetHeading(pluginReference.Name + " - " + coreHandler.GetLocalizationString((int)LocalizationMessage.labelResolutionSettings, "Available Resolution Settings"));
 
+                // The menu lists only resolutions that have an argument; rowSlot maps each
+                // listed row to its CommandArgument slot.
+                int[] rowSlot = new int[maxResolutionCommands];
+                int rows = 0;
+                int selectedRow = 0;
                 for (int i = 0; i < maxResolutionCommands; i++)
                 {
                     if (!string.IsNullOrEmpty(resolution.CommandArgument[i]))
                     {
                         dialogMenu.Add("- " + resolution.CommandDescription[i]);
+                        if (i == resolutionActualSelection) selectedRow = rows;
+                        rowSlot[rows++] = i;
                     }
                 }
 
-                // The initial selection is the last saved index.
-                dialogMenu.SelectedLabel = resolutionActualSelection;
+                // The initial selection is the row of the last saved slot.
+                dialogMenu.SelectedLabel = selectedRow;
                 dialogMenu.DoModal(coreHandler.GetActiveWindow());
-                // The menu lists only resolutions that have an argument, so this index counts
-                // listed rows. It matches CommandArgument slots only when no earlier slot is
-                // empty.
-                selectedResolution = dialogMenu.SelectedLabel;
+                selectedResolution = dialogMenu.SelectedLabel >= 0 && dialogMenu.SelectedLabel < rows ? rowSlot[dialogMenu.SelectedLabel] : -1;
 
                 // A negative selection means the dialog was cancelled.
                 if (selectedResolution >= 0)
                 {
-                    return CoreHandler.DialogResult.OK;
+                    return CoreHandler.DialogResult.Confirmed;
                 }
                 else
                 {
-                    return CoreHandler.DialogResult.Cancel;
+                    return CoreHandler.DialogResult.Canceled;
                 }
             }
             else
             {
-                return CoreHandler.DialogResult.Error;
+                return CoreHandler.DialogResult.NotPossible;
             }
         }
 
@@ -1567,12 +1570,10 @@ namespace ScreenControlPlugin
             {
                 coreHandler.SetLogMessage("Display Handler Initialization Error.", exception);
 
-                // This failure path sets screenHandlerInstalled, not displayHandlerInstalled, so
-                // it also disables the timer and the hooks.
-                screenHandlerInstalled = false;
+                displayHandlerInstalled = false;
             }
 
-            return screenHandlerInstalled;
+            return displayHandlerInstalled;
         }
 
         // Init hook handler
@@ -1717,7 +1718,7 @@ namespace ScreenControlPlugin
                 // grammar file.
                 switch (speech.Language)
                 {
-                    case CoreHandler.SpeechLanguageType.DE:
+                    case CoreHandler.SpeechLanguageType.German:
                         speechRecognizer = coreHandler.InitSpeechRecognizer(speech.Language, Config.GetSubFolder(coreHandler.GetLanguageDirectory(), pluginReference.NameInternal + @"\grammar_de-DE.xml"));
                         break;
 
@@ -1806,14 +1807,13 @@ namespace ScreenControlPlugin
                 }
                 else
                 {
-                    // When no video is playing, music prevention alone blocks the change. With
-                    // visualisation prevention on, the change is still allowed when the
-                    // visualisation screen is not open.
-                    powerChangeAllowed = !powerPrevention.Music;
+                    // When no video is playing, music prevention blocks the change while music or
+                    // radio plays, and visualisation prevention while the visualisation is shown.
+                    powerChangeAllowed = !(powerPrevention.Music && (coreHandler.CheckIfMusicIsPlaying() || coreHandler.CheckIfRadioIsPlaying()));
 
-                    if (powerPrevention.Visualisation)
+                    if (powerPrevention.Visualisation && coreHandler.IsVisualisationScreenOpen())
                     {
-                        powerChangeAllowed = !powerPrevention.Music || !coreHandler.IsVisualisationScreenOpen();
+                        powerChangeAllowed = false;
                     }
                 }
             }
@@ -1961,7 +1961,7 @@ namespace ScreenControlPlugin
             int selectedRow;
 
             // Is allowed
-            if (resolutionEnabled && !string.IsNullOrEmpty(resolution.Command) && ShowResolutionDialog(out selectedRow) == CoreHandler.DialogResult.OK && !string.IsNullOrEmpty(resolution.CommandArgument[selectedRow]))
+            if (resolutionEnabled && !string.IsNullOrEmpty(resolution.Command) && ShowResolutionDialog(out selectedRow) == CoreHandler.DialogResult.Confirmed && !string.IsNullOrEmpty(resolution.CommandArgument[selectedRow]))
             {
                 // Request confirmation
                 if (coreHandler.ShowConfirmationDialog(coreHandler.GetLocalizationString((int)LocalizationMessage.labelResolutionConfirmation, "Do you want activate screen resolution " + resolution.CommandDescription[selectedRow] + "?", resolution.CommandDescription[selectedRow])))
@@ -2053,10 +2053,9 @@ namespace ScreenControlPlugin
             {
                 for (int i = 0; i < maxScreenListCount; i++)
                 {
-                    // The bounds are strict, so entries equal to minScreenNumber (1) or
-                    // maxScreenNumber never match. Unfilled slots hold 0, so they are skipped as
-                    // well.
-                    if (coreHandler.GetActiveWindow() == jumpScreenPrevention.ScreenList[i] && jumpScreenPrevention.ScreenList[i] > minScreenNumber && jumpScreenPrevention.ScreenList[i] < maxScreenNumber)
+                    // Entries from minScreenNumber to maxScreenNumber match. Unfilled slots hold
+                    // 0, so they are skipped.
+                    if (coreHandler.GetActiveWindow() == jumpScreenPrevention.ScreenList[i] && jumpScreenPrevention.ScreenList[i] >= minScreenNumber && jumpScreenPrevention.ScreenList[i] <= maxScreenNumber)
                     {
                         return true;
                     }
@@ -2135,9 +2134,9 @@ namespace ScreenControlPlugin
             {
                 for (int i = 0; i < maxScreenListCount; i++)
                 {
-                    // The same strict bounds as the screen jump list apply: screen 1 and the zero
-                    // slots never count as prevented.
-                    if (coreHandler.GetActiveWindow() == speechPrevention.ScreenList[i] && speechPrevention.ScreenList[i] > minScreenNumber && speechPrevention.ScreenList[i] < maxScreenNumber)
+                    // The same bounds as the screen jump list apply: the zero slots never count as
+                    // prevented.
+                    if (coreHandler.GetActiveWindow() == speechPrevention.ScreenList[i] && speechPrevention.ScreenList[i] >= minScreenNumber && speechPrevention.ScreenList[i] <= maxScreenNumber)
                     {
                         return true;
                     }
@@ -2151,11 +2150,12 @@ namespace ScreenControlPlugin
         {
             try
             {
-                // A command is acted on only while listening is on, nothing blocks it, MediaPortal
-                // is in front, and the display is neither off nor in screensaver.
-                if (speechInstalled && speechEnabled && speechListened && CheckIfSpeechRecognitionAllowed() && coreHandler.IsMPInForeground() && !CheckIfActiveScreenIsInSpeechScreenList() && !powerModeScreensaver.TimeoutReached && !powerModeTurnoff.TimeoutReached)
+                // A command is acted on only while nothing blocks it, MediaPortal is in front, and
+                // the display is neither off nor in screensaver. Except for the listening
+                // commands, listening must be on.
+                if (speechInstalled && speechEnabled && CheckIfSpeechRecognitionAllowed() && coreHandler.IsMPInForeground() && !CheckIfActiveScreenIsInSpeechScreenList() && !powerModeScreensaver.TimeoutReached && !powerModeTurnoff.TimeoutReached)
                 {
-                    if ((developmentModeEnabled && !developmentMode.DisableControls) || (!developmentModeEnabled && !developmentMode.DisableControls))
+                    if ((developmentModeEnabled && !developmentMode.DisableControls) || !developmentModeEnabled)
                     {
                         speechListenedCommand = eventArgs.Result.Text;
 
@@ -2170,7 +2170,7 @@ namespace ScreenControlPlugin
                         }
 
                         // Navigation commands
-                        if (speech.NavigationCommandEnabled)
+                        if (speechListened && speech.NavigationCommandEnabled)
                         {
                             if (speechListenedCommand == speech.NavigationCommand[(int)SpeechNavigationCommandType.Up].Command)
                             {
@@ -2211,7 +2211,7 @@ namespace ScreenControlPlugin
                         }
 
                         // System specific commands
-                        if (speech.SystemCommandEnabled)
+                        if (speechListened && speech.SystemCommandEnabled)
                         {
                             if (speechListenedCommand == speech.SystemCommand[(int)SpeechSystemCommandType.Shutdown].Command)
                             {
@@ -2240,7 +2240,7 @@ namespace ScreenControlPlugin
                         }
 
                         // Screen specific commands
-                        if (speech.ScreenCommandEnabled)
+                        if (speechListened && speech.ScreenCommandEnabled)
                         {
                             if (speechListenedCommand == speech.ScreenCommand[(int)SpeechScreenCommandType.Home].Command)
                             {
@@ -2281,7 +2281,7 @@ namespace ScreenControlPlugin
                         }
 
                         // Plugin specific (screen jumps defined by the user) commands
-                        if (speech.PluginCommandEnabled)
+                        if (speechListened && speech.PluginCommandEnabled)
                         {
                             SetSpeechRecognitionPluginSettings(speechListenedCommand);
                         }

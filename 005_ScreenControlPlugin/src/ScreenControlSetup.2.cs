@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.Speech.Recognition;
-using System.Speech.Synthesis;
 using System.Text.RegularExpressions;
 using MediaPortal.Configuration;
 using MediaPortal.Dialogs;
@@ -341,8 +340,8 @@ namespace ScreenControlPlugin
     }
 
     /// <summary>
-    /// Keeps at most the first 10 ';'-separated entries. Entries that fail to convert, or for which
-    /// IsNumeric returns 0, are dropped. For example, with maxScreenNumber 4, "1;x;3" gives "1;3".
+    /// Keeps at most the first 10 ';'-separated entries. Entries that fail to convert, or that lie
+    /// outside 1..maxScreenNumber (IsNumeric returns 0), are dropped. For example, with maxScreenNumber 4, "1;x;3" gives "1;3".
     /// Empty input returns an empty string.
     /// </summary>
     private string CheckScreenList(string text)
@@ -360,7 +359,7 @@ namespace ScreenControlPlugin
           {
             try
             {
-              if (coreHandler.IsNumeric(Convert.ToInt32(values[index]), 1, maxScreenNumber, 1) != 0)
+              if (coreHandler.IsNumeric(Convert.ToInt32(values[index]), 1, maxScreenNumber, 0) != 0)
               {
                 if (index < (count - 1))
                 {
@@ -616,7 +615,7 @@ namespace ScreenControlPlugin
       {
         textbox_SpeechPluginCommand.Text = speechPluginCommand[combobox_SpeechPlugin.SelectedIndex].Command;
         textbox_SpeechPluginID.Text = speechPluginList[combobox_SpeechPluginName.SelectedIndex].ID;
-        textbox_SpeechPluginCommand.Name = speechPluginList[combobox_SpeechPluginName.SelectedIndex].Name;
+        speechPluginCommand[combobox_SpeechPlugin.SelectedIndex].Name = speechPluginList[combobox_SpeechPluginName.SelectedIndex].Name;
       }
     }
 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 
-using Common.Utils;
-
 using Ralvemex.HDCore;
 
 namespace ScreenControlPlugin

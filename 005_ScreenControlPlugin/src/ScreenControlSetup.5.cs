@@ -1519,7 +1519,7 @@ namespace ScreenControlPlugin
             this.trackbar_PowerBrightnessDefaultLevel.LargeChange = 1;
             this.trackbar_PowerBrightnessDefaultLevel.Location = new System.Drawing.Point(144, 294);
             this.trackbar_PowerBrightnessDefaultLevel.Maximum = 256;
-            this.trackbar_PowerBrightnessDefaultLevel.Minimum = 1;
+            this.trackbar_PowerBrightnessDefaultLevel.Minimum = 0;
             this.trackbar_PowerBrightnessDefaultLevel.Name = "trackbar_PowerBrightnessDefaultLevel";
             this.trackbar_PowerBrightnessDefaultLevel.Size = new System.Drawing.Size(185, 45);
             this.trackbar_PowerBrightnessDefaultLevel.TabIndex = 23;
@@ -1533,7 +1533,7 @@ namespace ScreenControlPlugin
             this.trackbar_PowerBrightnessTimeoutLevel.LargeChange = 1;
             this.trackbar_PowerBrightnessTimeoutLevel.Location = new System.Drawing.Point(144, 343);
             this.trackbar_PowerBrightnessTimeoutLevel.Maximum = 256;
-            this.trackbar_PowerBrightnessTimeoutLevel.Minimum = 1;
+            this.trackbar_PowerBrightnessTimeoutLevel.Minimum = 0;
             this.trackbar_PowerBrightnessTimeoutLevel.Name = "trackbar_PowerBrightnessTimeoutLevel";
             this.trackbar_PowerBrightnessTimeoutLevel.Size = new System.Drawing.Size(185, 45);
             this.trackbar_PowerBrightnessTimeoutLevel.TabIndex = 26;

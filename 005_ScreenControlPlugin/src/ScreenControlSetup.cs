@@ -573,7 +573,7 @@ namespace ScreenControlPlugin
     			}
     		}
 			
-			// For any device type other than SAMSUNG_TV, nothing is sent and no message is shown;
+			// For any device type other than Samsung, nothing is sent and no message is shown;
 			// the button is simply enabled again.
 			button_PowerPreviewSwitchoff.Enabled = checkbox_PowerControlEnabled.Checked;
 		}
