@@ -143,11 +143,11 @@ public class CoreHandlerTests
 
         core.SetConfirmationDialogMode(true);
         string text = null;
-        TestHost.Answer("buttonNo", form => text = form.Text + "|" + form.Controls[0].Controls[0].Text);
+        TestHost.Answer("GUIDialogYesNo", "buttonNo", form => text = form.Text + "|" + form.Controls[0].Controls[0].Text);
         Assert.False(core.ShowConfirmationDialog("Switch to {0}?", null, "1080p"));
         Assert.Equal("ScreenControl|Switch to 1080p?", text);
 
-        TestHost.Answer("buttonYes");
+        TestHost.Answer("GUIDialogYesNo", "buttonYes");
         Assert.True(core.ShowConfirmationDialog("Switch?"));
     }
 
@@ -193,37 +193,10 @@ public class CoreHandlerTests
         Assert.Equal(-210, core.GetTimezoneSpan("(UTC-03:30) Newfoundland"));
     }
 
-    static HttpListener ServeUpdate(string version, out int port)
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        string body = "<profile><section name='ScreenControl'><entry name='version'>" + version +
-                      "</entry><entry name='date'>2026-12-01</entry><entry name='url'>http://127.0.0.1/download</entry></section></profile>";
-        new Thread(() =>
-        {
-            try
-            {
-                HttpListenerContext context = listener.GetContext();
-                byte[] data = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == "/update.xml" ? body : "");
-                context.Response.OutputStream.Write(data, 0, data.Length);
-                context.Response.Close();
-            }
-            catch (HttpListenerException)
-            {
-            }
-        }) { IsBackground = true }.Start();
-        return listener;
-    }
-
     static bool CheckForUpdate(string serverVersion)
     {
         int port;
-        using (ServeUpdateListener(serverVersion, out port))
+        using (TestHost.ServeUpdate(serverVersion, out port))
         {
             using (Settings writer = new Settings(Config.GetFile(Config.Dir.Config, "ScreenControl.xml")))
             {
@@ -236,11 +209,6 @@ public class CoreHandlerTests
             Assert.True(TestHost.WaitFor(() => TestHost.LogText().Length > lines && TestHost.LogText().Substring(lines).Contains("available")));
             return core.IsPluginUpdatePossible();
         }
-    }
-
-    static IDisposable ServeUpdateListener(string version, out int port)
-    {
-        return (IDisposable)ServeUpdate(version, out port);
     }
 
     [Fact]

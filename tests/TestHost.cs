@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using MediaPortal.Configuration;
@@ -8,7 +11,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The host stand-in's base folder for all tests, and a person answering its dialogs.</summary>
+/// <summary>
+/// The host stand-in's base folder for all tests (with the plug-in's skin and strings), and a
+/// person acting at the display and answering dialogs.
+/// </summary>
 static class TestHost
 {
     public static readonly string BaseFolder = Path.Combine(Path.GetTempPath(), "screencontrol-tests-" + Guid.NewGuid().ToString("N"));
@@ -21,15 +27,20 @@ static class TestHost
         Directory.CreateDirectory(BaseFolder);
         Config.BaseFolder = BaseFolder;
         Environment.SetEnvironmentVariable("WIN32_STUB_LOG", Win32Log);
+        foreach (string file in new[] { Path.Combine("skin", "ScreenControl.xml"), Path.Combine("language", "ScreenControl", "strings_en.xml") })
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(BaseFolder, file)));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(BaseFolder, file), true);
+        }
+    }
+
+    public static void Init()
+    {
     }
 
     public static string Win32LogText()
     {
         return File.Exists(Win32Log) ? File.ReadAllText(Win32Log) : string.Empty;
-    }
-
-    public static void Init()
-    {
     }
 
     public static string LogText()
@@ -70,12 +81,15 @@ static class TestHost
         Pump();
     }
 
-    /// <summary>Clicks the named control of the next dialog that opens.</summary>
-    public static void Answer(string controlName, Action<Form> before = null)
+    /// <summary>
+    /// Clicks the named button of the next dialog (form name = the dialog class) that opens,
+    /// after the given action on it.
+    /// </summary>
+    public static void Answer(string dialog, string button, Action<Form> before = null)
     {
         Thread thread = new Thread(() =>
         {
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < 400; i++)
             {
                 Thread.Sleep(50);
                 Form[] forms;
@@ -90,13 +104,12 @@ static class TestHost
                 }
                 foreach (Form form in forms)
                 {
-                    Control[] found = form.Controls.Find(controlName, true);
-                    if (found.Length > 0 && form.Visible)
+                    if (form.Name == dialog && form.Visible)
                     {
                         form.BeginInvoke((MethodInvoker)(() =>
                         {
                             if (before != null) before(form);
-                            ((Button)found[0]).PerformClick();
+                            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
                         }));
                         return;
                     }
@@ -105,5 +118,33 @@ static class TestHost
         });
         thread.IsBackground = true;
         thread.Start();
+    }
+
+    /// <summary>An update server on 127.0.0.1 that answers one request for /update.xml.</summary>
+    public static IDisposable ServeUpdate(string version, out int port)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        string body = "<profile><section name='ScreenControl'><entry name='version'>" + version +
+                      "</entry><entry name='date'>2026-12-01</entry><entry name='url'>http://127.0.0.1/download</entry></section></profile>";
+        new Thread(() =>
+        {
+            try
+            {
+                HttpListenerContext context = listener.GetContext();
+                byte[] data = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == "/update.xml" ? body : "");
+                context.Response.OutputStream.Write(data, 0, data.Length);
+                context.Response.Close();
+            }
+            catch (HttpListenerException)
+            {
+            }
+        }) { IsBackground = true }.Start();
+        return listener;
     }
 }

@@ -726,9 +726,13 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void CreateScreenShot(string filename, System.Drawing.Imaging.ImageFormat format)
 		{
-			// The bitmap is not disposed after saving.
+			// The bitmap is not disposed after saving. The file is opened through System.IO, which
+			// also maps the backslashes of the path under Mono.
 			Bitmap bitmap = CaptureDesktop();
-			bitmap.Save(filename, format);
+			using (FileStream file = File.Create(filename))
+			{
+				bitmap.Save(file, format);
+			}
 		}
 
 		/// <summary>
@@ -1245,7 +1249,7 @@ namespace Ralvemex.MPCore
 				// value throws and lands in the catch.
 				if (pluginUpdateAvailable && pluginUpdateNotification && !string.IsNullOrEmpty(pluginDownloadVersion.Trim()))
 				{
-					this.ShowImportantNotificationDialog(MPStrings.pluginNotificationHeader + pluginInfo + MPStrings.uiVersion + pluginPackageVersion, MPStrings.pluginNotificationMessage + pluginDownloadVersion + MPStrings.pluginNotificationMessageDate + pluginDownloadDate + MPStrings.pluginNotificationMessageEnd + pluginDownloadUrl);
+					this.ShowImportantNotificationDialog(MPStrings.pluginNotificationHeader + pluginInfo + MPStrings.uiVersion + pluginPackageVersion, MPStrings.pluginNotificationMessage + pluginDownloadVersion + MPStrings.pluginNotificationMessageDate + pluginDownloadDate + MPStrings.pluginNotificationMessageEnd + pluginDownloadUrl, null);
 					// The notification is shown at most once. The flag is also cleared when an
 					// exception occurs, so the dialog is not retried.
 					pluginUpdateNotification = false;

@@ -116,7 +116,9 @@ namespace System.Speech.Recognition
             }
             recognizing = true;
             int current = ++session;
-            listener = new Thread(() => Listen(mode, current)) { IsBackground = true };
+            // Only what is written from now on is heard.
+            long start = File.Exists(input) ? new FileInfo(input).Length : 0;
+            listener = new Thread(() => Listen(mode, current, start)) { IsBackground = true };
             listener.Start();
         }
 
@@ -137,7 +139,7 @@ namespace System.Speech.Recognition
         }
 
         /// <summary>Reads the lines written to the input after recognition started.</summary>
-        private void Listen(RecognizeMode mode, int current)
+        private void Listen(RecognizeMode mode, int current, long start)
         {
             try
             {
@@ -146,7 +148,7 @@ namespace System.Speech.Recognition
                 {
                     if (stream.CanSeek)
                     {
-                        stream.Seek(0, SeekOrigin.End);
+                        stream.Seek(Math.Min(start, stream.Length), SeekOrigin.Begin);
                     }
                     while (recognizing && current == session)
                     {

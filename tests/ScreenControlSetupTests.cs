@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using MediaPortal.Profile;
+using ScreenControlPlugin;
+using Xunit;
+
+public class ScreenControlSetupTests
+{
+    static void WriteSettings(params string[] settings)
+    {
+        TestHost.Init();
+        File.Delete(PluginHost.SettingsFile);
+        using (Settings writer = new Settings(PluginHost.SettingsFile))
+        {
+            foreach (string setting in settings)
+            {
+                int split = setting.IndexOf('=');
+                writer.SetValue("ScreenControl", setting.Substring(0, split), setting.Substring(split + 1));
+            }
+        }
+    }
+
+    static string Setting(string name)
+    {
+        using (Settings reader = new Settings(PluginHost.SettingsFile))
+        {
+            return reader.GetValueAsString("ScreenControl", name, null);
+        }
+    }
+
+    static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true)[0];
+    }
+
+    static ScreenControlSetup Open(string tab = "tabPage_ScreenJumpSettings")
+    {
+        ScreenControlSetup setup = new ScreenControlSetup();
+        Find<TabControl>(setup, "tab_Main").SelectedTab = Find<TabPage>(setup, tab);
+        setup.Show();
+        TestHost.Pump();
+        return setup;
+    }
+
+    [Fact]
+    public void LoadCorrectSaveAndCancel()
+    {
+        WriteSettings("ScreenJumpEnabled=yes", "ScreenJumpTimeout=90", "ScreenJumpScreenListPrevention=35;0;abc;200000;7975",
+                      "DefaultBrightnessLevel=0", "TVDeviceType=0", "TVDeviceIPAddress=192.168.1.20");
+        string saved = File.ReadAllText(PluginHost.SettingsFile);
+
+        ScreenControlSetup setup = Open();
+        Assert.True(Find<CheckBox>(setup, "checkbox_ScreenJumpControlEnabled").Checked);
+        Assert.Equal(5, Find<NumericUpDown>(setup, "numeric_ScreenJumpTimeout").Value);
+        Assert.Equal("35;7975", Find<TextBox>(setup, "textbox_ScreenJumpScreenListPrevention").Text);
+        Assert.Equal(0, Find<TrackBar>(setup, "trackbar_PowerBrightnessDefaultLevel").Value);
+        Assert.Equal("20", Find<TextBox>(setup, "textbox_SettingsTVDeviceIPAddressPart4").Text);
+        Find<CheckBox>(setup, "checkbox_ScreenJumpControlEnabled").Checked = false;
+        Find<Button>(setup, "button_CancelScreenJump").PerformClick();
+        TestHost.Pump();
+        Assert.Equal(saved, File.ReadAllText(PluginHost.SettingsFile));
+
+        setup = Open();
+        Find<TextBox>(setup, "textbox_ScreenJumpScreenListPrevention").Text = "1;100001;34";
+        Find<Button>(setup, "button_SaveScreenJump").PerformClick();
+        TestHost.Pump();
+        Assert.Equal("yes", Setting("ScreenJumpEnabled"));
+        Assert.Equal("5", Setting("ScreenJumpTimeout"));
+        Assert.Equal("1;34", Setting("ScreenJumpScreenListPrevention"));
+        Assert.Equal("0", Setting("DefaultBrightnessLevel"));
+        Assert.Equal("192.168.1.20", Setting("TVDeviceIPAddress"));
+    }
+
+    [Fact]
+    public void GrammarWrittenForEnabledSpeech()
+    {
+        WriteSettings();
+        string grammar = Path.Combine(TestHost.BaseFolder, "language", "ScreenControl", "grammar_en-US.xml");
+        File.Delete(grammar);
+
+        ScreenControlSetup setup = Open("tabPage_SpeechSettings");
+        Find<TextBox>(setup, "textbox_SpeechListeningCommand").Text = "listen";
+        Find<Button>(setup, "button_SaveSpeechRecognition").PerformClick();
+        TestHost.Pump();
+        Assert.False(File.Exists(grammar));
+
+        Assert.Equal("listen", Setting("SpeechRecognitionListeningCommand0"));
+
+        setup = Open("tabPage_SpeechSettings");
+        Find<CheckBox>(setup, "checkbox_SpeechControlEnabled").Checked = true;
+        Find<TextBox>(setup, "textbox_SpeechListeningCommand").Text = "listen";
+        Find<ComboBox>(setup, "combobox_SpeechNavigation").SelectedIndex = 1;
+        Find<TextBox>(setup, "textbox_SpeechNavigationCommand").Text = "go down";
+        ComboBox plugins = Find<ComboBox>(setup, "combobox_SpeechPluginName");
+        plugins.SelectedIndex = plugins.Items.IndexOf("WorldWeather");
+        Assert.Equal("7977", Find<TextBox>(setup, "textbox_SpeechPluginID").Text);
+        Find<TextBox>(setup, "textbox_SpeechPluginCommand").Text = "weather";
+        Find<Button>(setup, "button_SaveSpeechRecognition").PerformClick();
+        TestHost.Pump();
+
+        string text = File.ReadAllText(grammar);
+        Assert.Contains("xml:lang=\"en-US\"", text);
+        Assert.Contains("<item>listen</item>", text);
+        Assert.Contains("<item>go down</item>", text);
+        Assert.Contains("<item>weather</item>", text);
+        Assert.Equal("go down", Setting("SpeechRecognitionNavigationCommand1"));
+        Assert.Equal("weather,7977,WorldWeather", Setting("SpeechRecognitionPluginCommand0"));
+    }
+}
