@@ -45,6 +45,11 @@ namespace MediaPortal.Dialogs
                     form.Controls.Add(panel);
                     Fill(form, panel);
                     form.ShowDialog();
+                    // The host's window gets the keyboard back when the dialog closes.
+                    if (Host.MainWindow != null)
+                    {
+                        Host.MainWindow.Focus();
+                    }
                 }
             }
             finally

@@ -23,6 +23,9 @@ namespace MediaPortal
 {
     public static class Host
     {
+        /// <summary>The host's main window, while it runs.</summary>
+        internal static Form MainWindow;
+
         [STAThread]
         public static int Main(string[] args)
         {
@@ -98,6 +101,34 @@ namespace MediaPortal
         }
     }
 
+    /// <summary>
+    /// F1-F4 stand for the remote control's coloured buttons. A remote is no keyboard, so these
+    /// keys are taken before anything else sees them as keyboard input.
+    /// </summary>
+    internal class RemoteControl : IMessageFilter
+    {
+        private const int WM_KEYDOWN = 0x0100;
+        private const int WM_KEYUP = 0x0101;
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            Action.ActionType action;
+            switch ((Keys)(int)m.WParam.ToInt64())
+            {
+                case Keys.F1: action = Action.ActionType.ACTION_REMOTE_RED_BUTTON; break;
+                case Keys.F2: action = Action.ActionType.ACTION_REMOTE_GREEN_BUTTON; break;
+                case Keys.F3: action = Action.ActionType.ACTION_REMOTE_YELLOW_BUTTON; break;
+                case Keys.F4: action = Action.ActionType.ACTION_REMOTE_BLUE_BUTTON; break;
+                default: return false;
+            }
+            if (m.Msg == WM_KEYDOWN && (Control.ModifierKeys & Keys.Alt) == 0)
+            {
+                GUIWindowManager.OnAction(new Action(new Key(0, (int)m.WParam.ToInt64()), action, 0, 0));
+            }
+            return (m.Msg == WM_KEYDOWN || m.Msg == WM_KEYUP) && (Control.ModifierKeys & Keys.Alt) == 0;
+        }
+    }
+
     internal class HostForm : Form
     {
         private readonly List<GUIWindow> plugins;
@@ -121,6 +152,8 @@ namespace MediaPortal
             GUIGraphicsContext.Height = Height;
             renderer.Interval = 200;
             renderer.Tick += (sender, e) => Render();
+            Application.AddMessageFilter(new RemoteControl());
+            Host.MainWindow = this;
         }
 
         protected override void OnShown(EventArgs e)
@@ -173,10 +206,6 @@ namespace MediaPortal
                 case Keys.Right: action = Action.ActionType.ACTION_MOVE_RIGHT; break;
                 case Keys.Enter: action = Action.ActionType.ACTION_SELECT_ITEM; break;
                 case Keys.Escape: action = Action.ActionType.ACTION_PREVIOUS_MENU; break;
-                case Keys.F1: action = Action.ActionType.ACTION_REMOTE_RED_BUTTON; break;
-                case Keys.F2: action = Action.ActionType.ACTION_REMOTE_GREEN_BUTTON; break;
-                case Keys.F3: action = Action.ActionType.ACTION_REMOTE_YELLOW_BUTTON; break;
-                case Keys.F4: action = Action.ActionType.ACTION_REMOTE_BLUE_BUTTON; break;
                 default: base.OnKeyDown(e); return;
             }
             e.Handled = true;

@@ -4,8 +4,8 @@
  * its state in memory and says on stderr (and in the file that WIN32_STUB_LOG names, if set)
  * what it was asked to do.
  * - The foreground window and its title come from the X server: the focused window (the window
- *   under the pointer while the focus follows the pointer), walking up to the ancestor that has a
- *   name. ShowWindow and SetForegroundWindow act on that real window.
+ *   under the pointer while the focus follows the pointer or lies on the root window), walking up
+ *   to the ancestor that has a name. ShowWindow and SetForegroundWindow act on that real window.
  * - The screensaver flags, the gamma ramp and the monitor power are kept in memory.
  * - GetLastInputInfo asks the X server's screensaver extension (libXss) when the machine has it,
  *   else it answers the time of the last call made to this library.
@@ -110,7 +110,7 @@ static char *window_name(Window window)
     return copy;
 }
 
-/* The named window under the pointer, which has the keyboard while the focus is PointerRoot. */
+/* The named window under the pointer, which has the keyboard while the focus is PointerRoot or root. */
 static Window named_under_pointer(void)
 {
     Window root, child, window = DefaultRootWindow(display);
@@ -134,7 +134,7 @@ static Window named_focus(void)
     unsigned int count;
     int revert;
     XGetInputFocus(display, &focus, &revert);
-    if (focus == PointerRoot) {
+    if (focus == PointerRoot || focus == DefaultRootWindow(display)) {
         return named_under_pointer();
     }
     while (focus != None && focus != PointerRoot) {
