@@ -24,8 +24,8 @@ sealed class PluginHost : IDisposable
         get { return Config.GetFile(Config.Dir.Config, "ScreenControl.xml"); }
     }
 
-    /// <summary>Starts with the given settings, each "Name=value".</summary>
-    public PluginHost(params string[] settings)
+    /// <summary>Writes a new settings file with the given settings, each "Name=value".</summary>
+    public static void WriteSettings(params string[] settings)
     {
         TestHost.Init();
         File.Delete(SettingsFile);
@@ -37,10 +37,25 @@ sealed class PluginHost : IDisposable
                 writer.SetValue("ScreenControl", setting.Substring(0, split), setting.Substring(split + 1));
             }
         }
+    }
+
+    public static string Setting(string name)
+    {
+        using (Settings reader = new Settings(SettingsFile))
+        {
+            return reader.GetValueAsString("ScreenControl", name, null);
+        }
+    }
+
+    /// <summary>Starts with the given settings.</summary>
+    public PluginHost(params string[] settings)
+    {
+        WriteSettings(settings);
         HostWindow = new Form { Text = "MediaPortal", StartPosition = FormStartPosition.Manual, Bounds = Screen.PrimaryScreen.Bounds };
         HostWindow.Show();
         TestHost.Pump();
-        TestHost.Xdotool("search --name \"^MediaPortal$\" windowfocus --sync");
+        TestHost.Xdotool("windowfocus --sync " + HostWindow.Handle);
+        Assert.True(TestHost.WaitFor(() => new Ralvemex.MPCore.CoreHandler().IsMPInForeground()));
         GUIWindowManager.ActivateWindow(0);
         Plugin = new ScreenControlPlugin.ScreenControl();
         GUIWindow window = Plugin;
@@ -76,28 +91,19 @@ sealed class PluginHost : IDisposable
         Type type = typeof(ScreenControlPlugin.ScreenControl);
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
         object clock = type.GetField("Clock", flags).GetValue(Plugin);
-        DateTime now;
-        do
+        // The plug-in compares the time of day to the second: start early in a second.
+        while (DateTime.Now.Millisecond > 200)
         {
-            now = DateTime.Now;
-            foreach (string timer in timers)
-            {
-                FieldInfo field = type.GetField(timer, flags);
-                object mode = field.GetValue(Plugin);
-                mode.GetType().GetField("TimerEnd").SetValue(mode, now);
-                field.SetValue(Plugin, mode);
-            }
+            System.Threading.Thread.Sleep(10);
         }
-        while (DateTime.Now.Second != now.Second);
+        foreach (string timer in timers)
+        {
+            FieldInfo field = type.GetField(timer, flags);
+            object mode = field.GetValue(Plugin);
+            mode.GetType().GetField("TimerEnd").SetValue(mode, DateTime.Now);
+            field.SetValue(Plugin, mode);
+        }
         type.GetMethod("CheckTimer", flags).Invoke(Plugin, new object[] { clock, EventArgs.Empty });
-    }
-
-    public string Setting(string name)
-    {
-        using (Settings reader = new Settings(SettingsFile))
-        {
-            return reader.GetValueAsString("ScreenControl", name, null);
-        }
     }
 
     public void Dispose()

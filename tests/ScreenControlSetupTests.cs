@@ -1,34 +1,11 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using MediaPortal.Profile;
 using ScreenControlPlugin;
 using Xunit;
 
 public class ScreenControlSetupTests
 {
-    static void WriteSettings(params string[] settings)
-    {
-        TestHost.Init();
-        File.Delete(PluginHost.SettingsFile);
-        using (Settings writer = new Settings(PluginHost.SettingsFile))
-        {
-            foreach (string setting in settings)
-            {
-                int split = setting.IndexOf('=');
-                writer.SetValue("ScreenControl", setting.Substring(0, split), setting.Substring(split + 1));
-            }
-        }
-    }
-
-    static string Setting(string name)
-    {
-        using (Settings reader = new Settings(PluginHost.SettingsFile))
-        {
-            return reader.GetValueAsString("ScreenControl", name, null);
-        }
-    }
-
     static T Find<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];
@@ -46,7 +23,7 @@ public class ScreenControlSetupTests
     [Fact]
     public void LoadCorrectSaveAndCancel()
     {
-        WriteSettings("ScreenJumpEnabled=yes", "ScreenJumpTimeout=90", "ScreenJumpScreenListPrevention=35;0;abc;200000;7975",
+        PluginHost.WriteSettings("ScreenJumpEnabled=yes", "ScreenJumpTimeout=90", "ScreenJumpScreenListPrevention=35;0;abc;200000;7975",
                       "DefaultBrightnessLevel=0", "TVDeviceType=0", "TVDeviceIPAddress=192.168.1.20");
         string saved = File.ReadAllText(PluginHost.SettingsFile);
 
@@ -65,17 +42,17 @@ public class ScreenControlSetupTests
         Find<TextBox>(setup, "textbox_ScreenJumpScreenListPrevention").Text = "1;100001;34";
         Find<Button>(setup, "button_SaveScreenJump").PerformClick();
         TestHost.Pump();
-        Assert.Equal("yes", Setting("ScreenJumpEnabled"));
-        Assert.Equal("5", Setting("ScreenJumpTimeout"));
-        Assert.Equal("1;34", Setting("ScreenJumpScreenListPrevention"));
-        Assert.Equal("0", Setting("DefaultBrightnessLevel"));
-        Assert.Equal("192.168.1.20", Setting("TVDeviceIPAddress"));
+        Assert.Equal("yes", PluginHost.Setting("ScreenJumpEnabled"));
+        Assert.Equal("5", PluginHost.Setting("ScreenJumpTimeout"));
+        Assert.Equal("1;34", PluginHost.Setting("ScreenJumpScreenListPrevention"));
+        Assert.Equal("0", PluginHost.Setting("DefaultBrightnessLevel"));
+        Assert.Equal("192.168.1.20", PluginHost.Setting("TVDeviceIPAddress"));
     }
 
     [Fact]
     public void GrammarWrittenForEnabledSpeech()
     {
-        WriteSettings();
+        PluginHost.WriteSettings();
         string grammar = Path.Combine(TestHost.BaseFolder, "language", "ScreenControl", "grammar_en-US.xml");
         File.Delete(grammar);
 
@@ -85,7 +62,7 @@ public class ScreenControlSetupTests
         TestHost.Pump();
         Assert.False(File.Exists(grammar));
 
-        Assert.Equal("listen", Setting("SpeechRecognitionListeningCommand0"));
+        Assert.Equal("listen", PluginHost.Setting("SpeechRecognitionListeningCommand0"));
 
         setup = Open("tabPage_SpeechSettings");
         Find<CheckBox>(setup, "checkbox_SpeechControlEnabled").Checked = true;
@@ -104,7 +81,7 @@ public class ScreenControlSetupTests
         Assert.Contains("<item>listen</item>", text);
         Assert.Contains("<item>go down</item>", text);
         Assert.Contains("<item>weather</item>", text);
-        Assert.Equal("go down", Setting("SpeechRecognitionNavigationCommand1"));
-        Assert.Equal("weather,7977,WorldWeather", Setting("SpeechRecognitionPluginCommand0"));
+        Assert.Equal("go down", PluginHost.Setting("SpeechRecognitionNavigationCommand1"));
+        Assert.Equal("weather,7977,WorldWeather", PluginHost.Setting("SpeechRecognitionPluginCommand0"));
     }
 }

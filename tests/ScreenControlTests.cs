@@ -50,8 +50,8 @@ public class ScreenControlTests
             host.Press(Action.ActionType.ACTION_MOVE_RIGHT);
             Assert.Equal(8, ((GUISpinControl)host.Control(12)).Value);
         }
-        Assert.Equal("yes", PluginHostSetting("ScreenJumpEnabled"));
-        Assert.Equal("8", PluginHostSetting("ScreenJumpTimeout"));
+        Assert.Equal("yes", PluginHost.Setting("ScreenJumpEnabled"));
+        Assert.Equal("8", PluginHost.Setting("ScreenJumpTimeout"));
 
         using (PluginHost host = new PluginHost("ScreenJumpEnabled=no"))
         {
@@ -60,15 +60,7 @@ public class ScreenControlTests
             host.Press(Action.ActionType.ACTION_SELECT_ITEM);
             Assert.True(host.Control(10).Selected);
         }
-        Assert.Equal("no", PluginHostSetting("ScreenJumpEnabled"));
-    }
-
-    static string PluginHostSetting(string name)
-    {
-        using (MediaPortal.Profile.Settings reader = new MediaPortal.Profile.Settings(PluginHost.SettingsFile))
-        {
-            return reader.GetValueAsString("ScreenControl", name, null);
-        }
+        Assert.Equal("no", PluginHost.Setting("ScreenJumpEnabled"));
     }
 
     [Fact]
@@ -164,11 +156,7 @@ public class ScreenControlTests
 
     static bool RunningScreensaver()
     {
-        foreach (Process process in Process.GetProcesses())
-        {
-            if (Path.GetFileName(process.ProcessName).StartsWith("scrsaver")) return true;
-        }
-        return false;
+        return ScreensaverHandlerTests.Running("scrsaver");
     }
 
     [Fact]
@@ -231,13 +219,13 @@ public class ScreenControlTests
             Thread.Sleep(500);
             Assert.False(File.Exists(output));
         }
-        Assert.Equal("2", PluginHostSetting("ResolutionActualSelection"));
+        Assert.Equal("2", PluginHost.Setting("ResolutionActualSelection"));
     }
 
     [Fact]
     public void SpokenCommands()
     {
-        string microphone = Path.Combine(TestHost.BaseFolder, "microphone.txt");
+        string microphone = Path.Combine(TestHost.BaseFolder, "plugin-microphone.txt");
         File.WriteAllText(microphone, string.Empty);
         Environment.SetEnvironmentVariable("SPEECH_INPUT", microphone);
         File.WriteAllText(Path.Combine(TestHost.BaseFolder, "language", "ScreenControl", "grammar_en-US.xml"),

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -16,9 +17,20 @@ public class ScreensaverHandlerTests
         }
     }
 
-    static bool Running(string name)
+    /// <summary>A process of that name runs (one that ends while it is looked at is not counted).</summary>
+    public static bool Running(string name)
     {
-        return Process.GetProcesses().Any(p => Path.GetFileName(p.ProcessName).StartsWith(name));
+        return Process.GetProcesses().Any(p =>
+        {
+            try
+            {
+                return Path.GetFileName(p.ProcessName).StartsWith(name);
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        });
     }
 
     [Fact]

@@ -166,26 +166,35 @@ void *GetForegroundWindow(void)
     return (void *)(uintptr_t)window;
 }
 
+/* The window's title, or NULL; free it with free(). Call with the lock held. */
+static char *title(void *hwnd)
+{
+    char *name = NULL;
+    if (hwnd != NULL && x_display() != NULL) {
+        XErrorHandler previous = XSetErrorHandler(ignore_error);
+        name = window_name((Window)(uintptr_t)hwnd);
+        XSync(display, False);
+        XSetErrorHandler(previous);
+    }
+    return name;
+}
+
 /* Copies the window's title into text (UTF-8, at most size bytes with the end mark). */
 int GetWindowText(void *hwnd, char *text, int size)
 {
     int length = 0;
+    char *name;
     pthread_mutex_lock(&lock);
     called();
     if (size > 0) text[0] = '\0';
-    if (hwnd != NULL && x_display() != NULL) {
-        XErrorHandler previous = XSetErrorHandler(ignore_error);
-        char *name = window_name((Window)(uintptr_t)hwnd);
-        XSync(display, False);
-        XSetErrorHandler(previous);
-        if (name != NULL) {
-            if (size > 0) {
-                strncpy(text, name, size - 1);
-                text[size - 1] = '\0';
-                length = (int)strlen(text);
-            }
-            free(name);
+    name = title(hwnd);
+    if (name != NULL) {
+        if (size > 0) {
+            strncpy(text, name, size - 1);
+            text[size - 1] = '\0';
+            length = (int)strlen(text);
         }
+        free(name);
     }
     pthread_mutex_unlock(&lock);
     return length;
@@ -194,17 +203,13 @@ int GetWindowText(void *hwnd, char *text, int size)
 int GetWindowTextLength(void *hwnd)
 {
     int length = 0;
+    char *name;
     pthread_mutex_lock(&lock);
     called();
-    if (hwnd != NULL && x_display() != NULL) {
-        XErrorHandler previous = XSetErrorHandler(ignore_error);
-        char *name = window_name((Window)(uintptr_t)hwnd);
-        XSync(display, False);
-        XSetErrorHandler(previous);
-        if (name != NULL) {
-            length = (int)strlen(name);
-            free(name);
-        }
+    name = title(hwnd);
+    if (name != NULL) {
+        length = (int)strlen(name);
+        free(name);
     }
     pthread_mutex_unlock(&lock);
     return length;
