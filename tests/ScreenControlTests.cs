@@ -154,6 +154,29 @@ public class ScreenControlTests
         }
     }
 
+    [Fact]
+    public void PowerChangeWaitsWhileMusicPlays()
+    {
+        using (PluginHost host = new PluginHost("PowerEnabled=yes", "PowerFullScreenPrevention=no", "PowerMusicPrevention=yes",
+                                                "BrightnessEnabled=yes", "DefaultBrightnessLevel=150", "TimeoutBrightnessLevel=40"))
+        {
+            g_Player.IsMusic = true;
+            GUIGraphicsContext.IsPlaying = true;
+            try
+            {
+                host.Tick("powerModeBrightness");
+                Assert.Equal(150, Brightness());
+            }
+            finally
+            {
+                g_Player.IsMusic = false;
+                GUIGraphicsContext.IsPlaying = false;
+            }
+            host.Tick("powerModeBrightness");
+            Assert.Equal(40, Brightness());
+        }
+    }
+
     static bool RunningScreensaver()
     {
         return ScreensaverHandlerTests.Running("scrsaver");

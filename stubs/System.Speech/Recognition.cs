@@ -138,31 +138,42 @@ namespace System.Speech.Recognition
             RecognizeAsyncStop();
         }
 
-        /// <summary>Reads the lines written to the input after recognition started.</summary>
+        /// <summary>
+        /// Reads the lines written to the input after recognition started. A file is opened for
+        /// each look and read on from where the last look ended; a pipe is read as it comes.
+        /// </summary>
         private void Listen(RecognizeMode mode, int current, long start)
         {
+            long position = start;
+            string pending = string.Empty;
             try
             {
-                using (FileStream stream = new FileStream(input, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
-                using (StreamReader reader = new StreamReader(stream))
+                while (recognizing && current == session)
                 {
-                    if (stream.CanSeek)
+                    string text;
+                    using (FileStream stream = new FileStream(input, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
                     {
-                        stream.Seek(Math.Min(start, stream.Length), SeekOrigin.Begin);
+                        if (stream.CanSeek)
+                        {
+                            stream.Seek(Math.Min(position, stream.Length), SeekOrigin.Begin);
+                        }
+                        text = new StreamReader(stream).ReadToEnd();
+                        if (stream.CanSeek)
+                        {
+                            position = stream.Length;
+                        }
                     }
-                    while (recognizing && current == session)
+                    if (text.Length == 0)
                     {
-                        string line = reader.ReadLine();
-                        if (line == null)
-                        {
-                            Thread.Sleep(100);
-                            continue;
-                        }
-                        if (!recognizing || current != session)
-                        {
-                            break;
-                        }
-                        line = line.Trim();
+                        Thread.Sleep(100);
+                        continue;
+                    }
+                    pending += text;
+                    int end;
+                    while ((end = pending.IndexOf('\n')) >= 0 && recognizing && current == session)
+                    {
+                        string line = pending.Substring(0, end).Trim();
+                        pending = pending.Substring(end + 1);
                         audioLevel = Math.Min(100, line.Length);
                         string phrase = Match(line);
                         if (phrase != null)
