@@ -87,28 +87,12 @@ public class HDCoreTests
     public void SwitchOffTheTV()
     {
         SamsungTVHandler handler = new SamsungTVHandler();
-        List<string> output = new List<string>();
-        ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamsungTV.exe") + "\" " + handler.GetTVDefaultPort())
+        using (TVDevice tv = new TVDevice())
         {
-            UseShellExecute = false,
-            RedirectStandardOutput = true
-        };
-        using (Process tv = Process.Start(start))
-        {
-            tv.OutputDataReceived += (s, e) => { lock (output) if (e.Data != null) output.Add(e.Data); };
-            tv.BeginOutputReadLine();
-            try
-            {
-                Assert.True(TestHost.WaitFor(() => { lock (output) return output.Count > 0; }));
-                Assert.True(handler.SwitchOffTV("127.0.0.1", handler.GetTVDefaultPort(), "ScreenControl", false));
-                Assert.True(TestHost.WaitFor(() => { lock (output) return output.Contains("power off"); }));
-                Assert.Contains("remote connected: ScreenControl", output);
-                Assert.False(handler.IsConnected());
-            }
-            finally
-            {
-                tv.Kill();
-            }
+            Assert.True(handler.SwitchOffTV("127.0.0.1", handler.GetTVDefaultPort(), "ScreenControl", false));
+            Assert.True(tv.Printed("power off"));
+            Assert.True(tv.Printed("remote connected: ScreenControl"));
+            Assert.False(handler.IsConnected());
         }
     }
 

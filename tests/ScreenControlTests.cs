@@ -110,47 +110,34 @@ public class ScreenControlTests
         {
             key.SetValue("SCRNSAVE.EXE", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/screensaver/scrsaver.sh")));
         }
-        List<string> tv = new List<string>();
-        using (Process tvDevice = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamsungTV.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+        using (TVDevice tv = new TVDevice())
+        using (PluginHost host = new PluginHost("PowerEnabled=yes", "PowerFullScreenPrevention=no", "ExtendedActivityDetectionEnabled=yes",
+                                                "BrightnessEnabled=yes", "DefaultBrightnessLevel=150", "TimeoutBrightnessLevel=40",
+                                                "TurnoffEnabled=yes", "ScreensaverEnabled=yes", "SwitchoffEnabled=yes",
+                                                "TVDeviceType=0", "TVDeviceIPAddress=127.0.0.1"))
         {
-            tvDevice.OutputDataReceived += (s, e) => { lock (tv) if (e.Data != null) tv.Add(e.Data); };
-            tvDevice.BeginOutputReadLine();
-            try
-            {
-                Assert.True(TestHost.WaitFor(() => { lock (tv) return tv.Count > 0; }));
-                using (PluginHost host = new PluginHost("PowerEnabled=yes", "PowerFullScreenPrevention=no", "ExtendedActivityDetectionEnabled=yes",
-                                                        "BrightnessEnabled=yes", "DefaultBrightnessLevel=150", "TimeoutBrightnessLevel=40",
-                                                        "TurnoffEnabled=yes", "ScreensaverEnabled=yes", "SwitchoffEnabled=yes",
-                                                        "TVDeviceType=0", "TVDeviceIPAddress=127.0.0.1"))
-                {
-                    Assert.Equal(150, Brightness());
+            Assert.Equal(150, Brightness());
 
-                    host.Tick("powerModeBrightness");
-                    Assert.Equal(40, Brightness());
-                    host.Activity();
-                    Assert.Equal(150, Brightness());
+            host.Tick("powerModeBrightness");
+            Assert.Equal(40, Brightness());
+            host.Activity();
+            Assert.Equal(150, Brightness());
 
-                    host.Tick("powerModeTurnoff");
-                    Assert.Equal("off", LastMonitorPower());
-                    host.Activity();
-                    Assert.Equal("on", LastMonitorPower());
+            host.Tick("powerModeTurnoff");
+            Assert.Equal("off", LastMonitorPower());
+            host.Activity();
+            Assert.Equal("on", LastMonitorPower());
 
-                    host.Tick("powerModeSwitchoff");
-                    Assert.True(TestHost.WaitFor(() => { lock (tv) return tv.Contains("power off"); }));
+            host.Tick("powerModeSwitchoff");
+            Assert.True(tv.Printed("power off"));
 
-                    host.Tick("powerModeScreensaver");
-                    Assert.True(TestHost.WaitFor(RunningScreensaver));
-                    Assert.False(new Ralvemex.MPCore.CoreHandler().IsMPInForeground());
-                    // The hidden host window sees no input; the host's messages still count as activity.
-                    GUIWindowManager.SendMessage(new GUIMessage(GUIMessage.MessageType.GUI_MSG_VIDEO_PLAYBACK_STARTED, 0));
-                    Assert.True(TestHost.WaitFor(() => !RunningScreensaver()));
-                    Assert.True(TestHost.WaitFor(() => new Ralvemex.MPCore.CoreHandler().IsMPInForeground()));
-                }
-            }
-            finally
-            {
-                tvDevice.Kill();
-            }
+            host.Tick("powerModeScreensaver");
+            Assert.True(TestHost.WaitFor(RunningScreensaver));
+            Assert.False(new Ralvemex.MPCore.CoreHandler().IsMPInForeground());
+            // The hidden host window sees no input; the host's messages still count as activity.
+            GUIWindowManager.SendMessage(new GUIMessage(GUIMessage.MessageType.GUI_MSG_VIDEO_PLAYBACK_STARTED, 0));
+            Assert.True(TestHost.WaitFor(() => !RunningScreensaver()));
+            Assert.True(TestHost.WaitFor(() => new Ralvemex.MPCore.CoreHandler().IsMPInForeground()));
         }
     }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -146,5 +148,36 @@ static class TestHost
             }
         }) { IsBackground = true }.Start();
         return listener;
+    }
+}
+
+/// <summary>The TV stand-in (stubs/SamsungTV) listening on 127.0.0.1 at its default port, and what it prints.</summary>
+sealed class TVDevice : IDisposable
+{
+    private readonly List<string> output = new List<string>();
+    private readonly Process process;
+
+    public TVDevice()
+    {
+        process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamsungTV.exe") + "\"")
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true
+        });
+        process.OutputDataReceived += (s, e) => { lock (output) if (e.Data != null) output.Add(e.Data); };
+        process.BeginOutputReadLine();
+        Assert.True(TestHost.WaitFor(() => { lock (output) return output.Count > 0; }));
+    }
+
+    /// <summary>Waits until the TV has printed the line.</summary>
+    public bool Printed(string line)
+    {
+        return TestHost.WaitFor(() => { lock (output) return output.Contains(line); });
+    }
+
+    public void Dispose()
+    {
+        process.Kill();
+        process.Dispose();
     }
 }

@@ -20,11 +20,12 @@ namespace Ralvemex.MPCore {
 		/// and update server (entry "UpdateServer" of the plugin's settings) that this handler uses.
 		/// </summary>
 		public void SetPluginIdentifier(int number) {
+			PluginReference reference = GetPluginReference(number);
 			id = number;
-			pluginInfo = GetPluginName(number);
-			pluginPrefix = "#" + pluginInfo + ".";
-			LocalStringDirectory = pluginInfo;
-			using (Settings reader = new Settings(Config.GetFile(GetConfigurationDirectory(), pluginInfo + ".xml"))) {
+			pluginInfo = reference.Name;
+			pluginPrefix = reference.Suffix;
+			LocalStringDirectory = reference.NameInternal;
+			using (Settings reader = new Settings(Config.GetFile(GetConfigurationDirectory(), reference.ConfigurationFile))) {
 				pluginGithubUrl = reader.GetValueAsString(pluginInfo, "UpdateServer", string.Empty);
 			}
 		}

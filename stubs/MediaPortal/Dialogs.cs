@@ -66,7 +66,7 @@ namespace MediaPortal.Dialogs
             }
         }
 
-        protected static Button AddButton(Form form, FlowLayoutPanel panel, string name, string text, DialogResult result)
+        protected static Button AddButton(FlowLayoutPanel panel, string name, string text, DialogResult result)
         {
             Button button = new Button { Name = name, Text = text, DialogResult = result };
             panel.Controls.Add(button);
@@ -94,7 +94,7 @@ namespace MediaPortal.Dialogs
         protected override void Fill(Form form, FlowLayoutPanel panel)
         {
             foreach (string line in lines) AddText(panel, line);
-            form.AcceptButton = form.CancelButton = AddButton(form, panel, "buttonOK", "OK", DialogResult.OK);
+            form.AcceptButton = form.CancelButton = AddButton(panel, "buttonOK", "OK", DialogResult.OK);
         }
     }
 
@@ -117,7 +117,7 @@ namespace MediaPortal.Dialogs
         protected override void Fill(Form form, FlowLayoutPanel panel)
         {
             AddText(panel, text);
-            form.AcceptButton = form.CancelButton = AddButton(form, panel, "buttonOK", "OK", DialogResult.OK);
+            form.AcceptButton = form.CancelButton = AddButton(panel, "buttonOK", "OK", DialogResult.OK);
             if (TimeOut > 0)
             {
                 Timer timer = new Timer { Interval = TimeOut * 1000 };
@@ -158,8 +158,8 @@ namespace MediaPortal.Dialogs
         protected override void Fill(Form form, FlowLayoutPanel panel)
         {
             foreach (string line in lines) AddText(panel, line);
-            Button yes = AddButton(form, panel, "buttonYes", "Yes", DialogResult.Yes);
-            Button no = AddButton(form, panel, "buttonNo", "No", DialogResult.No);
+            Button yes = AddButton(panel, "buttonYes", "Yes", DialogResult.Yes);
+            Button no = AddButton(panel, "buttonNo", "No", DialogResult.No);
             form.AcceptButton = defaultToYes ? yes : no;
             form.CancelButton = no;
             form.Shown += (sender, e) => form.ActiveControl = defaultToYes ? yes : no;
@@ -196,9 +196,9 @@ namespace MediaPortal.Dialogs
             list.Items.AddRange(items.ToArray());
             if (SelectedLabel >= 0 && SelectedLabel < items.Count) list.SelectedIndex = SelectedLabel;
             panel.Controls.Add(list);
-            Button select = AddButton(form, panel, "buttonOK", "OK", DialogResult.OK);
+            Button select = AddButton(panel, "buttonOK", "OK", DialogResult.OK);
             form.AcceptButton = select;
-            form.CancelButton = AddButton(form, panel, "buttonCancel", "Cancel", DialogResult.Cancel);
+            form.CancelButton = AddButton(panel, "buttonCancel", "Cancel", DialogResult.Cancel);
             list.DoubleClick += (sender, e) => select.PerformClick();
             form.FormClosed += (sender, e) => SelectedLabel = form.DialogResult == DialogResult.OK ? list.SelectedIndex : -1;
         }

@@ -30,7 +30,7 @@ namespace MediaPortal.GUI.Library
         private readonly List<GUIControl> controlList = new List<GUIControl>();
 
         /// <summary>The parameter handed on by GUIWindowManager.ActivateWindow(id, parameter).</summary>
-        protected string _loadParameter;
+        protected internal string _loadParameter;
 
         public virtual int GetID
         {
@@ -319,7 +319,7 @@ namespace MediaPortal.GUI.Library
             }
             if (newWindow != null)
             {
-                typeof(GUIWindow).GetField("_loadParameter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(newWindow, parameter);
+                newWindow._loadParameter = parameter;
                 newWindow.OnMessage(new GUIMessage(GUIMessage.MessageType.GUI_MSG_WINDOW_INIT, newWindowId));
             }
             SendMessage(new GUIMessage(GUIMessage.MessageType.GUI_MSG_PAGECHANGE, newWindowId));

@@ -66,7 +66,6 @@ namespace System.Speech.Recognition
         // Events are raised on the thread that created the recognizer when it has a message loop.
         private readonly SynchronizationContext events = SynchronizationContext.Current ?? new SynchronizationContext();
         private string input;
-        private Thread listener;
         private volatile bool recognizing;
         private volatile int session;
         private int audioLevel;
@@ -118,8 +117,7 @@ namespace System.Speech.Recognition
             int current = ++session;
             // Only what is written from now on is heard.
             long start = File.Exists(input) ? new FileInfo(input).Length : 0;
-            listener = new Thread(() => Listen(mode, current, start)) { IsBackground = true };
-            listener.Start();
+            new Thread(() => Listen(mode, current, start)) { IsBackground = true }.Start();
         }
 
         public void RecognizeAsyncStop()
