@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ScreenControlPlugin;
 using Xunit;
@@ -47,6 +48,25 @@ public class ScreenControlSetupTests
         Assert.Equal("1;34", PluginHost.Setting("ScreenJumpScreenListPrevention"));
         Assert.Equal("0", PluginHost.Setting("DefaultBrightnessLevel"));
         Assert.Equal("192.168.1.20", PluginHost.Setting("TVDeviceIPAddress"));
+
+        // A malformed file: the dialog opens with its own message, closed here as a user would.
+        File.WriteAllText(PluginHost.SettingsFile, "<profile><section name=\"ScreenControl\">");
+        string message = null;
+        Timer answer = new Timer { Interval = 200 };
+        answer.Tick += (sender, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+            if (box != null)
+            {
+                message = box.Text;
+                box.Close();
+            }
+        };
+        answer.Start();
+        setup = Open();
+        answer.Stop();
+        Assert.Equal("ScreenControl", message);
+        Assert.True(setup.Visible);
     }
 
     [Fact]

@@ -11,13 +11,12 @@ namespace Ralvemex.MPCore {
 	using MediaPortal.Configuration;
 	using MediaPortal.Dialogs;
 	using MediaPortal.GUI.Library;
-	using MediaPortal.Profile;
 
 	public partial class CoreHandler {
 		#region Plugin identity and paths
 		/// <summary>
-		/// Set the plugin's window number, and with it the names, property prefix, string folder
-		/// and update server (entry "UpdateServer" of the plugin's settings) that this handler uses.
+		/// Set the plugin's window number, and with it the names, property prefix and string folder
+		/// that this handler uses.
 		/// </summary>
 		public void SetPluginIdentifier(int number) {
 			PluginReference reference = GetPluginReference(number);
@@ -25,9 +24,6 @@ namespace Ralvemex.MPCore {
 			pluginInfo = reference.Name;
 			pluginPrefix = reference.Suffix;
 			LocalStringDirectory = reference.NameInternal;
-			using (Settings reader = new Settings(Config.GetFile(GetConfigurationDirectory(), reference.ConfigurationFile))) {
-				pluginGithubUrl = reader.GetValueAsString(pluginInfo, "UpdateServer", string.Empty);
-			}
 		}
 
 		/// <summary>

@@ -1270,6 +1270,11 @@ namespace Ralvemex.MPCore
 			string tempDownloadFile = Path.GetTempFileName();
 			try
 			{
+				// The update server is the entry "UpdateServer" of the plugin's settings.
+				using (MediaPortal.Profile.Settings reader = new MediaPortal.Profile.Settings(Config.GetFile(GetConfigurationDirectory(), GetPluginReference(id).ConfigurationFile)))
+				{
+					pluginGithubUrl = reader.GetValueAsString(pluginInfo, "UpdateServer", string.Empty);
+				}
 				// download plugin update file
 				using (CoreHandler.WebClientTimeout downloadUpdateFile = new CoreHandler.WebClientTimeout())
 				{
