@@ -187,6 +187,8 @@ public class CoreHandlerTests
         Assert.Equal(new DateTime(2025, 3, 30, 2, 0, 0), core.GetTimezoneNextStartDate(zone, rule, new DateTime(2024, 7, 1)));
         Assert.Equal(new DateTime(2024, 10, 27, 3, 0, 0), core.GetTimezoneNextEndDate(zone, rule, new DateTime(2024, 7, 1)));
         Assert.Equal(new DateTime(2024, 3, 31, 2, 0, 0), core.GetTimezoneNextStartDate(zone, rule, new DateTime(2024, 2, 1)));
+        Assert.Equal(new DateTime(2027, 3, 28, 2, 0, 0), core.GetTimezoneNextStartDate(zone, rule, new DateTime(2026, 11, 15)));
+        Assert.Equal(new DateTime(2027, 10, 31, 3, 0, 0), core.GetTimezoneNextEndDate(zone, rule, new DateTime(2026, 11, 15)));
 
         TimeZoneInfo.TransitionTime fixedDate = TimeZoneInfo.TransitionTime.CreateFixedDateRule(new DateTime(1, 1, 1, 2, 30, 0), 4, 6);
         Assert.Equal(new DateTime(2024, 4, 6, 2, 30, 0), core.GetTimezoneDateFromTransition(fixedDate, 2024));

@@ -1145,20 +1145,10 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public DateTime GetTimezoneNextStartDate(TimeZoneInfo timezone, TimeZoneInfo.AdjustmentRule timezoneRule, DateTime date)
 		{
-			// check if timezone is currently in daylight mode in the year
-			if (timezone.IsDaylightSavingTime(date))
+			// This year's start is next while it still lies ahead of the date, else next year's.
+			if (date >= this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year))
 			{
-				// The next-year start is chosen once the date is past this year's start transition.
-				if (date > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year))
-				{
-					return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(1).Year);
-				}
-			}
-			if (!this.IsTimezoneTransitionInSameYear(timezoneRule, date.Year))
-			{
-				// Otherwise, when the transitions do not fall in the same year, the previous
-				// year's start is used.
-				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(-1).Year);
+				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(1).Year);
 			}
 			// no daylight mode available or daylight transition is more than current date, then take standard data
 			else
@@ -1172,18 +1162,10 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public DateTime GetTimezoneNextEndDate(TimeZoneInfo timezone, TimeZoneInfo.AdjustmentRule timezoneRule, DateTime date)
 		{
-			// check if timezone is currently in daylight mode in the year
-			if (timezone.IsDaylightSavingTime(date))
+			// This year's end is next while it still lies ahead of the date, else next year's.
+			if (date >= this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year))
 			{
-				// The next-year end is chosen once the date is past this year's end transition.
-				if (date > this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year))
-				{
-					return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(1).Year);
-				}
-			}
-			if (!this.IsTimezoneTransitionInSameYear(timezoneRule, date.Year))
-			{
-				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(-1).Year);
+				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(1).Year);
 			}
 			// no daylight mode available or daylight transition mode is lower than current date, then take standard data
 			else
