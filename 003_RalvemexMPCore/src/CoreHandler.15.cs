@@ -49,7 +49,7 @@ namespace Ralvemex.MPCore {
 			BEGIN_SYSTEM_CHANGE = 100,
 			END_SYSTEM_CHANGE = 101
 		}
-		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
 		private struct RESTOREPOINTINFO {
 			public int dwEventType;
 			public int dwRestorePtType;
@@ -57,7 +57,7 @@ namespace Ralvemex.MPCore {
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
 			public string szDescription;
 		}
-		[StructLayout(LayoutKind.Sequential)]
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		private struct STATEMGRSTATUS {
 			public int nStatus;
 			public long llSequenceNumber;
