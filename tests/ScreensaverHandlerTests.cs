@@ -38,6 +38,7 @@ public class ScreensaverHandlerTests
     {
         SetScreensaver(Path.GetFullPath("../../../../stubs/screensaver/scrsaver.sh"));
         ScreensaverHandler handler = new ScreensaverHandler();
+        string[] folders = Directory.GetDirectories("/tmp", "screensaver*");
 
         Assert.True(handler.TurnOnScreensaverByProcess());
         Thread.Sleep(500);
@@ -46,6 +47,7 @@ public class ScreensaverHandlerTests
         Assert.True(handler.TurnOffScreensaverByProcess());
         Thread.Sleep(500);
         Assert.False(Running("scrsaver"));
+        Assert.Equal(folders, Directory.GetDirectories("/tmp", "screensaver*"));
     }
 
     [Fact]
