@@ -1150,7 +1150,6 @@ namespace Ralvemex.MPCore
 			{
 				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.AddYears(1).Year);
 			}
-			// no daylight mode available or daylight transition is more than current date, then take standard data
 			else
 			{
 				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionStart, date.Year);
@@ -1167,7 +1166,6 @@ namespace Ralvemex.MPCore
 			{
 				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.AddYears(1).Year);
 			}
-			// no daylight mode available or daylight transition mode is lower than current date, then take standard data
 			else
 			{
 				return this.GetTimezoneDateFromTransition(timezoneRule.DaylightTransitionEnd, date.Year);
