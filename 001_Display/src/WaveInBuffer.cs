@@ -15,7 +15,8 @@ internal sealed class WaveInBuffer : IDisposable {
     private bool isQueued;
     private nint deviceHandle;
     private byte[] buffer;
-    private WAVEHDR header;
+    // A one-element array, so that the header the device keeps writing to can be pinned in place.
+    private WAVEHDR[] header = new WAVEHDR[1];
     private GCHandle headerHandle;
     private GCHandle bufferHandle;
     public WaveInBuffer Next;
@@ -44,15 +45,16 @@ internal sealed class WaveInBuffer : IDisposable {
         deviceHandle = waveInHandle;
         headerHandle = GCHandle.Alloc(header, GCHandleType.Pinned);
         // The callback receives only the header, so dwUser carries a handle back to this object.
-        header.dwUser = (nint)GCHandle.Alloc(this);
+        // The handle is weak, so a dropped buffer can still be finalized; Dispose frees it.
+        header[0].dwUser = (nint)GCHandle.Alloc(this, GCHandleType.Weak);
         buffer = new byte[size];
         // The array is pinned so that the address stored in lpData stays valid while the device
         // writes into it.
         bufferHandle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-        header.lpData = bufferHandle.AddrOfPinnedObject();
-        header.dwBufferLength = size;
+        header[0].lpData = bufferHandle.AddrOfPinnedObject();
+        header[0].dwBufferLength = size;
         // Preparation needs lpData and dwBufferLength, so it must come after both are set.
-        PrepareHeader(deviceHandle, ref header, Marshal.SizeOf(header));
+        PrepareHeader(deviceHandle, ref header[0], Marshal.SizeOf(header[0]));
     }
 
     ~WaveInBuffer() {
@@ -76,11 +78,11 @@ internal sealed class WaveInBuffer : IDisposable {
     }
 
     public uint GetBufferLength() {
-        return header.dwBufferLength;
+        return header[0].dwBufferLength;
     }
 
     public nint GetBufferPointer() {
-        return header.lpData;
+        return header[0].lpData;
     }
 
     /// <summary>
@@ -92,7 +94,7 @@ internal sealed class WaveInBuffer : IDisposable {
             // Resetting before queuing keeps a signal from an earlier fill from ending the next
             // wait at once.
             bufferDone.Reset();
-            isQueued = AddBuffer(deviceHandle, ref header, Marshal.SizeOf(header)) == MMSYSERR.NOERROR;
+            isQueued = AddBuffer(deviceHandle, ref header[0], Marshal.SizeOf(header[0])) == MMSYSERR.NOERROR;
             return isQueued;
         }
     }
@@ -117,13 +119,14 @@ internal sealed class WaveInBuffer : IDisposable {
 
     public void Dispose() {
         // lpData is cleared below, so a second Dispose skips unpreparing and freeing the header
-        // handle.
-        if (header.lpData != IntPtr.Zero) {
+        // handles.
+        if (header[0].lpData != IntPtr.Zero) {
             // Unpreparing must come before the buffer is unpinned, because the prepared header
             // still refers to its address.
-            UnprepareHeader(deviceHandle, ref header, Marshal.SizeOf(header));
+            UnprepareHeader(deviceHandle, ref header[0], Marshal.SizeOf(header[0]));
             headerHandle.Free();
-            header.lpData = IntPtr.Zero;
+            ((GCHandle)header[0].dwUser).Free();
+            header[0].lpData = IntPtr.Zero;
         }
         bufferDone.Close();
         if (bufferHandle.IsAllocated) {

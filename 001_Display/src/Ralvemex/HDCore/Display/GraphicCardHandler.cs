@@ -45,9 +45,11 @@ namespace Ralvemex.HDCore.Display
             ObjectQuery query = new ObjectQuery("SELECT * FROM " + "Win32_VideoController");
 
             // Only the first controller returned is read. With no controllers the default struct
-            // comes back: Name and Driver null, all numbers zero.
-            foreach (ManagementObject obj in
-                    new ManagementObjectSearcher(scope, query).Get())
+            // comes back: Name and Driver null, all numbers zero. The searcher and its results are
+            // released on the way out, the controller once it is read.
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            using (ManagementObjectCollection results = searcher.Get())
+            foreach (ManagementObject obj in results)
             {
                 // A missing Name or DriverVersion throws here. Version also needs two to four
                 // numeric parts.
@@ -61,6 +63,7 @@ namespace Ralvemex.HDCore.Display
                 m_info.HorizontalResolution = (int)Convert.ToDouble(obj["CurrentHorizontalResolution"]);
                 m_info.VerticalResolution = (int)Convert.ToDouble(obj["CurrentVerticalResolution"]);
                 m_info.RefreshRate = (int)Convert.ToDouble(obj["CurrentRefreshRate"]);
+                obj.Dispose();
                 return m_info;
             }
 

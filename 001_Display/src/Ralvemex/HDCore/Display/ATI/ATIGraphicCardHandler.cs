@@ -142,15 +142,16 @@ namespace Ralvemex.HDCore.Display.ATI {
 
         /// <summary>
         /// Any exception is swallowed. The handler is then left with isInitialized false and
-        /// whatever fields were set before the failure.
+        /// whatever fields were set before the failure; the lists come first, so they are always
+        /// there, and without the loader no adapter is scanned.
         /// </summary>
         internal void Initialize() {
             try {
-                this.driverApi = new NativeModuleLoader();
                 this.adapterIndices = new List<int>();
                 this.cardDetails = new List<CardDetails>();
                 this.cardReadings = new List<CardReadings>();
                 this.random = new Random();
+                this.driverApi = new NativeModuleLoader();
                 this.cardInfo = GraphicCardHandler.GetGraphicCardInfo();
                 this.isInitialized = true;
             } catch {
@@ -167,12 +168,12 @@ namespace Ralvemex.HDCore.Display.ATI {
             this.cardDetails = new List<CardDetails>();
             this.cardCount = 0;
 
-            // This starts non-zero, so if an entry point is missing, every later step that checks
-            // it is skipped.
+            // This starts non-zero, so if the loader or an entry point is missing, every later
+            // step that checks it is skipped.
             int currentErrorCode = -1;
             int numAdapters = 0;
 
-            if (this.driverApi.GetStopFunction() != null) {
+            if (this.driverApi != null && this.driverApi.GetStopFunction() != null) {
                 currentErrorCode = this.driverApi.GetStopFunction()(this.driverApi.Allocator, 0);
             }
 
@@ -246,6 +247,8 @@ namespace Ralvemex.HDCore.Display.ATI {
                                     }
                                 }
                             }
+                        } else {
+                            Marshal.FreeCoTaskMem(adapterInfoPtr);
                         }
                     }
                 }

@@ -110,8 +110,9 @@ namespace Ralvemex.HDCore.Display.NVIDIA
         /// <param name="activeAdapterIndex">NVIDIA GPU adapter index (zero based).</param>
         public string GetCardName(int activeAdapterIndex)
         {
-            // GPUName rebuilds the whole list with a native call per GPU on every access.
-            if (activeAdapterIndex >= this.info.PhysicalGPUCount)
+            // GPUName rebuilds the whole list with a native call per GPU on every access. Without
+            // NVAPI (info was not built) there is no card to name.
+            if (this.info == null || activeAdapterIndex >= this.info.PhysicalGPUCount)
             {
                 return "N/A";
             }
@@ -131,7 +132,7 @@ namespace Ralvemex.HDCore.Display.NVIDIA
         /// </summary>
         public int GetCardCount()
         {
-            return this.info.PhysicalGPUCount;
+            return this.info == null ? 0 : this.info.PhysicalGPUCount;
         }
 
         /// <summary>
@@ -139,7 +140,7 @@ namespace Ralvemex.HDCore.Display.NVIDIA
         /// </summary>
         public bool CardInstalled()
         {
-            return this.GetCardInfo().Name == "N/A" ? false : true;
+            return this.GetCardCount() > 0;
         }
 
         public void Dispose()
