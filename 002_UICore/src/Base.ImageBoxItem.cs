@@ -182,7 +182,7 @@ internal sealed class MultiFrameImage
 
 	internal void DisposeImages()
 	{
-		if (this.GetRotatedBitmap() != null)
+		if (this.Source != null)
 		{
 			this.Source.Dispose();
 			this.Source = null;

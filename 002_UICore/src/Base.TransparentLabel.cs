@@ -251,7 +251,9 @@ internal sealed class TextLabel : Control
 	{
 		base.OnMouseDown(e);
 
-		if (this.MouseDownEvent != null)
+		// Read once: a handler removed from another thread after the check is still called.
+		EventHandler<ClickEventArgs> mouseDownEvent = this.MouseDownEvent;
+		if (mouseDownEvent != null)
 		{
 			ClickEventArgs arguments = new ClickEventArgs();
 			// Handlers get screen coordinates and the offset last set by SetHitOffset. This is
@@ -259,7 +261,7 @@ internal sealed class TextLabel : Control
 			arguments.SetLocation(this.PointToScreen(e.Location));
 			arguments.SetOffset(this.GetHitOffset());
 
-			this.MouseDownEvent(this, arguments);
+			mouseDownEvent(this, arguments);
 		}//end of if statement
 	}//end of method OnMouseDown
 
@@ -313,8 +315,11 @@ internal sealed class TextLabel : Control
 			//text
 			float x = (this.ClientRectangle.Width / 2f) - (this.TextSize.Width / 2f);
 			// Centred horizontally using the cached TextSize. Style is applied to the control's
-			// own font family and size.
-			e.Graphics.DrawString(this.Text, new Font(this.Font.FontFamily, this.Font.Size, this.Style), foreground, new RectangleF(x, 0, this.TextSize.Width, TextSize.Height), this.TextFormat);
+			// own font family and size, in a font released after the text is drawn.
+			using (Font font = new Font(this.Font.FontFamily, this.Font.Size, this.Style))
+			{
+				e.Graphics.DrawString(this.Text, font, foreground, new RectangleF(x, 0, this.TextSize.Width, TextSize.Height), this.TextFormat);
+			}
 		}//end of using statement
 	}//end of method OnPaint
 
@@ -333,9 +338,10 @@ internal sealed class TextLabel : Control
 
 		// Raised after the base handler so handlers see the new Size. The Text setter and font
 		// changes reach here through the Size assignment when the size actually changes.
-		if (this.SizeChangedEvent != null)
+		EventHandler<EventArgs> sizeChangedEvent = this.SizeChangedEvent;
+		if (sizeChangedEvent != null)
 		{
-			this.SizeChangedEvent(this, EventArgs.Empty);
+			sizeChangedEvent(this, EventArgs.Empty);
 		}//end of if statement
 
 	}//end of method OnSizeChanged

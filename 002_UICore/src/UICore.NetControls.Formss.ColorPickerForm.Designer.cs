@@ -429,29 +429,35 @@ internal sealed class ColorPalette
 	internal void
 	FillBackground(Graphics graphics)
 	{
-		graphics.FillRectangle(
-			new SolidBrush(GetBackgroundColor()),
-			ClientRectangle
-		);
+		using (SolidBrush brush = new SolidBrush(GetBackgroundColor())) {
+			graphics.FillRectangle(
+				brush,
+				ClientRectangle
+			);
+		}
 	}
 
 	internal void
 	DrawBorder(Graphics graphics)
 	{
-		graphics.DrawRectangle(
-			new Pen(GetBorderColor()),
-			0,
-			0,
-			this.Size.Width - 1,
-			this.Size.Height - 1
-		);
+		using (Pen pen = new Pen(GetBorderColor())) {
+			graphics.DrawRectangle(
+				pen,
+				0,
+				0,
+				this.Size.Width - 1,
+				this.Size.Height - 1
+			);
+		}
 	}
 
 	internal void
 	DrawLabels(Graphics graphics)
 	{
-		graphics.DrawString(ResourceStrings.ResolveString(-1914692740), GetFont(), new SolidBrush(GetTextColor()), 1, 1);
-		graphics.DrawString(ResourceStrings.ResolveString(-1914692757), GetFont(), new SolidBrush(GetTextColor()), 1, 96);
+		using (SolidBrush brush = new SolidBrush(GetTextColor())) {
+			graphics.DrawString(ResourceStrings.ResolveString(-1914692740), GetFont(), brush, 1, 1);
+			graphics.DrawString(ResourceStrings.ResolveString(-1914692757), GetFont(), brush, 1, 96);
+		}
 	}
 
 	internal void
@@ -465,10 +471,14 @@ internal sealed class ColorPalette
 	internal void
 	DrawSwatch(Graphics graphics, Color color, Point point, bool drawBorder)
 	{
-		graphics.FillRectangle(new SolidBrush(color), new Rectangle(point, swatchSize));
+		using (SolidBrush brush = new SolidBrush(color)) {
+			graphics.FillRectangle(brush, new Rectangle(point, swatchSize));
+		}
 
 		if (drawBorder) {
-			graphics.DrawRectangle(new Pen(GetGridColor()), new Rectangle(point, swatchSize));
+			using (Pen pen = new Pen(GetGridColor())) {
+				graphics.DrawRectangle(pen, new Rectangle(point, swatchSize));
+			}
 		}
 	}
 
@@ -481,8 +491,10 @@ internal sealed class ColorPalette
 			DrawSwatchColumn(graphics, column, ((column - 1) * 12) + 32, false);
 		}
 
-		for (int row = 0; row < 10; row++) {
-			graphics.DrawRectangle(new Pen(GetGridColor()), ((row * 15) + 3), 32, 12, 60);
+		using (Pen pen = new Pen(GetGridColor())) {
+			for (int row = 0; row < 10; row++) {
+				graphics.DrawRectangle(pen, ((row * 15) + 3), 32, 12, 60);
+			}
 		}
 
 		DrawSwatchColumn(graphics, 6, 112, true);
@@ -504,15 +516,19 @@ internal sealed class ColorPalette
 				point.Y = (32 + (hoverCell.Y - 1) * 12);
 			}
 
-			graphics.DrawRectangle(new Pen(Color.White), new Rectangle(point, swatchSize));
+			using (Pen pen = new Pen(Color.White)) {
+				graphics.DrawRectangle(pen, new Rectangle(point, swatchSize));
+			}
 
-			graphics.DrawRectangle(
-				new Pen(GetSelectionColor()),
-				point.X - 1,
-				point.Y - 1,
-				14,
-				14
-			);
+			using (Pen pen = new Pen(GetSelectionColor())) {
+				graphics.DrawRectangle(
+					pen,
+					point.X - 1,
+					point.Y - 1,
+					14,
+					14
+				);
+			}
 		}
 	}
 
@@ -557,7 +573,9 @@ internal sealed class ColorPalette
 	{
 		graphics.DrawImage(image, rectangle);
 
-		graphics.DrawString(text, GetFont(), new SolidBrush(GetTextColor()), rectangle.X + 20, rectangle.Y + 1);
+		using (SolidBrush brush = new SolidBrush(GetTextColor())) {
+			graphics.DrawString(text, GetFont(), brush, rectangle.X + 20, rectangle.Y + 1);
+		}
 	}
 
 	internal void
@@ -583,7 +601,7 @@ internal sealed class ColorPalette
 
 		if (point.Y >= 16 && point.Y <= 28) {
 			matrixY = 0;
-		} else if (point.Y >= 32 && point.Y <= 92) {
+		} else if (point.Y >= 32 && point.Y < 92) {
 			matrixY = (point.Y - 32) / 12 + 1;
 		} else if (point.Y >= 112 && point.Y <= 124) {
 			matrixY = 6;

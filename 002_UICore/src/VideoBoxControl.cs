@@ -261,15 +261,17 @@ sealed class VideoPlayer
     internal String GetSourcePath()
     { return this.SourcePath; }
 
-    internal void SetSource(String value)
+    internal Boolean SetSource(String value)
     {
         if (value != null)
         {
-            // A null value leaves the panel size, path and player unchanged.
+            // A null value leaves the panel size, path and player unchanged. The result is
+            // whether the media was loaded.
             this.PanelSize = this.GetHostPanelSize();
             this.SourcePath = value;
-            OpenSource(this.SourcePath);
+            return OpenSource(this.SourcePath);
         }
+        return false;
     }
 
     internal List<String> GetPlaylist()
@@ -521,6 +523,8 @@ sealed class VideoPlayer
             }
             catch
             {
+                // A failed open or set-up releases the player as a rejected one does.
+                ReleaseVideo();
             }
         }
         return false;
@@ -627,8 +631,7 @@ sealed class VideoPlayer
             if ((id >= 0) && (id < this.PlaylistCount))
             {
                 this.PlaylistIndex = id;
-                this.SetSource(this.Playlist[this.PlaylistIndex]);
-                return true;
+                return this.SetSource(this.Playlist[this.PlaylistIndex]);
             }
         }
 
@@ -653,8 +656,7 @@ sealed class VideoPlayer
             if ((id >= 0) && (id < this.PlaylistCount))
             {
                 this.PlaylistIndex = id;
-                this.SetSource(this.Playlist[this.PlaylistIndex]);
-                return true;
+                return this.SetSource(this.Playlist[this.PlaylistIndex]);
             }
         }
 

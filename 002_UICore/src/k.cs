@@ -136,26 +136,33 @@ internal sealed class FrameAnimator : IDisposable {
 	}
 
 	internal Bitmap GetFrame(int index) {
-		if (this.Image != null) {
-			int count = this.Image.GetFrameCount(this.Dimension);
-			if (count > index && index >= 0) {
-				// This leaves Image on the requested frame. The returned copy keeps this frame
-				// after later changes.
-				this.Image.SelectActiveFrame(this.Dimension, index);
-				return new Bitmap(this.Image);
+		Bitmap lockTarget = this.Image;
+		if (lockTarget != null) {
+			// The timer's ticks select frames on the same bitmap from a pool thread, so the
+			// selection and the copy hold its lock, as AdvanceFrame does.
+			lock (lockTarget) {
+				if (this.Image != null) {
+					int count = this.Image.GetFrameCount(this.Dimension);
+					if (count > index && index >= 0) {
+						// This leaves Image on the requested frame. The returned copy keeps this
+						// frame after later changes.
+						this.Image.SelectActiveFrame(this.Dimension, index);
+						return new Bitmap(this.Image);
+					}
+				}
 			}
 		}
 		return null;
 	}
 
 	internal void ShowFrame(int index) {
-		Bitmap lockTarget = null;
-		if (this.Image != null) {
+		Bitmap lockTarget = this.Image;
+		if (lockTarget != null) {
 			bool lockTaken = false;
 			try {
 				// Timer ticks run on a pool thread, so frame selection on the shared bitmap is
 				// serialized by locking the bitmap itself.
-				System.Threading.Monitor.Enter(lockTarget = this.Image, ref lockTaken);
+				System.Threading.Monitor.Enter(lockTarget, ref lockTaken);
 				try {
 					// An index at or past the frame count shows the first frame instead.
 					if (index >= this.FrameCount) {
@@ -178,11 +185,11 @@ internal sealed class FrameAnimator : IDisposable {
 	}
 
 	internal void AdvanceFrame() {
-		Bitmap lockTarget = null;
-		if (this.Image != null) {
+		Bitmap lockTarget = this.Image;
+		if (lockTarget != null) {
 			bool lockTaken = false;
 			try {
-				System.Threading.Monitor.Enter(lockTarget = this.Image, ref lockTaken);
+				System.Threading.Monitor.Enter(lockTarget, ref lockTaken);
 				try {
 					// The index is selected before it is incremented, so CurrentFrame always names
 					// the next frame to show. It wraps to 0 after the last frame.
@@ -215,11 +222,13 @@ internal sealed class FrameAnimator : IDisposable {
 	}
 
 	public void Dispose() {
-		// Ticks are stopped before the image is released. AdvanceFrame does nothing once Image is
-		// null.
+		// Ticks are stopped before the image is released, under its lock, so a tick already
+		// running finishes first. AdvanceFrame does nothing once Image is null.
 		this.Timer.Enabled = false;
-		this.Image.Dispose();
-		this.Image = null;
+		lock (this.Image) {
+			this.Image.Dispose();
+			this.Image = null;
+		}
 		this.Timer.Dispose();
 	}
 }

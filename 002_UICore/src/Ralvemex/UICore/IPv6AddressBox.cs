@@ -59,23 +59,25 @@ namespace Ralvemex.UICore
         internal string FormatAddress()
         {
             string textValue = string.Empty;
-            byte[] bytes = ReadFieldBytes();
             
-            for (int i = 0; i < bytes.Length; i++)
+            // Each field is one 16-bit group, written in hexadecimal.
+            for (int i = 0; i < FieldCount; i++)
             {
-                textValue = textValue + bytes[i];
-                if (i < bytes.Length - 1) textValue += GetSeparatorText(i + 1);
+                textValue = textValue + base.GetFieldValue(i).ToString("x", CultureInfo.InvariantCulture);
+                if (i < FieldCount - 1) textValue += GetSeparatorText(i + 1);
             }
             return textValue;
         }
 
         internal byte[] ReadFieldBytes()
         {
-            byte[] Bytes = new byte[FieldCount];
+            // Two bytes a field, high byte first: eight fields give the 16 bytes of the address.
+            byte[] Bytes = new byte[FieldCount * 2];
             
             for (int i = 0; i < FieldCount; i++)
             {
-                Bytes[i] = (byte)base.GetFieldValue(i);
+                Bytes[i * 2] = (byte)(base.GetFieldValue(i) >> 8);
+                Bytes[i * 2 + 1] = (byte)base.GetFieldValue(i);
             }
             return Bytes;
         }
@@ -90,18 +92,11 @@ namespace Ralvemex.UICore
                 try
                 {
                     IPAddress addr = IPAddress.Parse(value);
-                    // IPAddress.Parse only validates; fields are then filled from the original
-                    // text, so each group keeps its digits as typed, e.g. "fe80:0:0:0:0:0:0:1"
-                    // yields eight segments.
+                    // The fields are filled from the parsed address, so a shortened form such
+                    // as "fe80::1" gives all eight groups in their places.
                     if (addr.AddressFamily == AddressFamily.InterNetworkV6)
                     {
-                        // Convert.ToChar needs a one-character string; any exception here is
-                        // swallowed by the catch below.
-                        string[] segments = value.Split(System.Convert.ToChar(GetSeparatorText(1)));
-                        for (int i = 0; i < segments.Length; i++)
-                        {
-                            base.SetFieldText(i, segments[i].ToString(CultureInfo.InvariantCulture));
-                        }
+                        LoadBytes(addr.GetAddressBytes());
                     }
                 }
                 catch { }
@@ -113,11 +108,12 @@ namespace Ralvemex.UICore
             Clear();
             if (value != null)
             {
-                int limit = System.Math.Min(FieldCount, value.Length);
+                // Each field takes a pair of bytes as one hexadecimal group.
+                int limit = System.Math.Min(FieldCount, value.Length / 2);
                 for (int i = 0; i < limit; i++)
                 {
                     // Invariant culture keeps the digits free of locale formatting.
-                    base.SetFieldText(i, value[i].ToString(CultureInfo.InvariantCulture));
+                    base.SetFieldText(i, ((value[i * 2] << 8) | value[i * 2 + 1]).ToString("x", CultureInfo.InvariantCulture));
                 }
             }
         }
