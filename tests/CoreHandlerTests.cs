@@ -193,6 +193,7 @@ public class CoreHandlerTests
         TimeZoneInfo.TransitionTime fixedDate = TimeZoneInfo.TransitionTime.CreateFixedDateRule(new DateTime(1, 1, 1, 2, 30, 0), 4, 6);
         Assert.Equal(new DateTime(2024, 4, 6, 2, 30, 0), core.GetTimezoneDateFromTransition(fixedDate, 2024));
         Assert.Equal(-210, core.GetTimezoneSpan("(UTC-03:30) Newfoundland"));
+        Assert.Null(core.GetTimezoneRule(new TimeZoneInfo.AdjustmentRule[0], 2026));
     }
 
     static bool CheckForUpdate(string serverVersion)
@@ -218,38 +219,51 @@ public class CoreHandlerTests
     {
         Assert.True(CheckForUpdate("9.1.0"));
         Assert.False(CheckForUpdate("0.0.0.0"));
+
+        int port;
+        using (TestHost.ServeUpdate("9.1.0", out port))
+        using (CoreHandler.WebClientTimeout client = new CoreHandler.WebClientTimeout())
+        {
+            // Without a timeout set, the request's own default applies.
+            Assert.Contains("9.1.0", client.DownloadString("http://127.0.0.1:" + port + "/update.xml"));
+        }
+    }
+
+    /// <summary>Answers each request on the socket as a primary server in server mode.</summary>
+    static void AnswerAsNtpServer(UdpClient server)
+    {
+        new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    IPEndPoint client = new IPEndPoint(IPAddress.IPv6Any, 0);
+                    byte[] request = server.Receive(ref client);
+                    byte[] reply = new byte[48];
+                    reply[0] = 0x1C; // no warning, version 3, server
+                    reply[1] = 1;    // primary server
+                    reply[2] = 6;    // poll 64 s
+                    Encoding.ASCII.GetBytes("LOCL").CopyTo(reply, 12);
+                    Array.Copy(request, 40, reply, 24, 8);
+                    Array.Copy(request, 40, reply, 32, 8);
+                    Array.Copy(request, 40, reply, 40, 8);
+                    server.Send(reply, reply.Length, client);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }) { IsBackground = true }.Start();
     }
 
     [Fact]
     public void NtpClientReadsTheServerReply()
     {
         using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 123)))
+        using (UdpClient server6 = new UdpClient(new IPEndPoint(IPAddress.IPv6Loopback, 123)))
         {
-            Thread responder = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        IPEndPoint client = new IPEndPoint(IPAddress.Any, 0);
-                        byte[] request = server.Receive(ref client);
-                        byte[] reply = new byte[48];
-                        reply[0] = 0x1C; // no warning, version 3, server
-                        reply[1] = 1;    // primary server
-                        reply[2] = 6;    // poll 64 s
-                        Encoding.ASCII.GetBytes("LOCL").CopyTo(reply, 12);
-                        Array.Copy(request, 40, reply, 24, 8);
-                        Array.Copy(request, 40, reply, 32, 8);
-                        Array.Copy(request, 40, reply, 40, 8);
-                        server.Send(reply, reply.Length, client);
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }) { IsBackground = true };
-            responder.Start();
-
+            AnswerAsNtpServer(server);
             CoreHandler.NTPClient ntp = new CoreHandler.NTPClient();
             ntp.SetNTPConnectorTimeServer("127.0.0.1");
             Assert.Equal("No warning.", ntp.GetNTPLeapIndicator());
@@ -257,6 +271,16 @@ public class CoreHandlerTests
             Assert.Equal("primary server()", ntp.GetNTPStratumType());
             Assert.Equal("LOCL", ntp.GetNTPReferenceID());
             Assert.Equal("64 seconds", ntp.GetNTPPollIntervall());
+
+            // A server that does not answer ends the exchange instead of holding the caller.
+            ntp.SetNTPConnectorTimeServer("::1");
+            System.Threading.Tasks.Task<string> silent = System.Threading.Tasks.Task.Run(() => ntp.GetNTPMode());
+            Assert.True(silent.Wait(15000));
+            Assert.Equal("()", silent.Result);
+
+            // A server with an IPv6 address is asked over IPv6.
+            AnswerAsNtpServer(server6);
+            Assert.Equal("server()", ntp.GetNTPMode());
         }
     }
 }

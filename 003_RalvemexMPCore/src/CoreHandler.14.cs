@@ -116,8 +116,8 @@ namespace Ralvemex.MPCore {
 			public string VolumeLabel {
 				get {
 					// An empty label is never cached. The property then returns null and reads the
-					// drive again next time.
-					if (mVolumeLabel == null) {
+					// drive again next time. A volume without a drive letter has no label to read.
+					if (mVolumeLabel == null && this.LogicalDrive != null) {
 						DriveInfo di = new DriveInfo(this.LogicalDrive + @"\");
 						if (di.VolumeLabel.Length > 0) {
 							mVolumeLabel = di.VolumeLabel;
@@ -191,7 +191,7 @@ namespace Ralvemex.MPCore {
 								for (int i = 0; i < numberOfDiskExtents; i++) {
 									// The count is a 4-byte int, but the extent array starts 8
 									// bytes in. Extent i lies at 8 + i * extent size.
-									IntPtr diskExtentPtr = new IntPtr(tempInPtr.ToInt32() + Marshal.SizeOf(typeof(long)) + i * Marshal.SizeOf(typeof(NativeMethods.DiskExtent)));
+									IntPtr diskExtentPtr = new IntPtr(tempInPtr.ToInt64() + Marshal.SizeOf(typeof(long)) + i * Marshal.SizeOf(typeof(NativeMethods.DiskExtent)));
 									NativeMethods.DiskExtent de = (NativeMethods.DiskExtent)Marshal.PtrToStructure(diskExtentPtr, typeof(NativeMethods.DiskExtent));
 									diskIndices.Add(de.DiskIndex);
 								}
@@ -263,10 +263,10 @@ namespace Ralvemex.MPCore {
 				if (pDiskVolume == null) {
 					throw new ArgumentException();
 				}
-				// Volumes without a drive letter sort after lettered ones. Letters compare
-				// ordinally, so "C:" comes before "D:".
+				// Volumes without a drive letter sort after lettered ones and equal to each other.
+				// Letters compare ordinally, so "C:" comes before "D:".
 				if (this.LogicalDrive == null) {
-					return 1;
+					return pDiskVolume.LogicalDrive == null ? 0 : 1;
 				}
 				else if (pDiskVolume.LogicalDrive == null) {
 					return -1;

@@ -8,7 +8,7 @@ namespace Ralvemex.MPCore {
 		/// </summary>
 		public class WebClientTimeout : WebClient {
 			#region Data
-			private int mTimeout;
+			private int mTimeout = 100000;
 			#endregion
 
 
@@ -32,7 +32,8 @@ namespace Ralvemex.MPCore {
 				// applies to the next request.
 				WebRequest request = base.GetWebRequest(address);
 				if (request != null) {
-					// Milliseconds, copied unchanged. The timeout is 0 until set.
+					// Milliseconds, copied unchanged. Until set, the timeout is 100 seconds, the
+					// request's own default.
 					request.Timeout = this.Timeout;
 					return request;
 				}

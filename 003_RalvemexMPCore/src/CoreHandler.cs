@@ -211,13 +211,11 @@ namespace Ralvemex.MPCore
 		}
 
 		/// <summary>
-		/// Restore a specific restore point in Windows.
+		/// Complete a restore point that CreateRestorePoint began in Windows (the end of the
+		/// system change); CancelRestorePoint discards it instead.
 		/// </summary>
-		/// <remarks>
-		/// Warning, normally the system is restarting after restoring!
-		/// </remarks>
 		/// <param name="restoreSequence">Restore point sequence</param>
-		/// <returns>Return 0 if restoration was successfull</returns>
+		/// <returns>Return 0 if completion was successfull</returns>
 		public int RestoreRestorePoint(long restoreSequence)
 		{
 			RESTOREPOINTINFO pVoid = new RESTOREPOINTINFO();
@@ -726,9 +724,9 @@ namespace Ralvemex.MPCore
 		/// </summary>
 		public void CreateScreenShot(string filename, System.Drawing.Imaging.ImageFormat format)
 		{
-			// The bitmap is not disposed after saving. The file is opened through System.IO, which
+			// The bitmap is released after saving. The file is opened through System.IO, which
 			// also maps the backslashes of the path under Mono.
-			Bitmap bitmap = CaptureDesktop();
+			using (Bitmap bitmap = CaptureDesktop())
 			using (FileStream file = File.Create(filename))
 			{
 				bitmap.Save(file, format);
@@ -1045,7 +1043,8 @@ namespace Ralvemex.MPCore
 		}
 
 		/// <summary>
-		/// Get last or current adjustment rule from a list of timezone rules.
+		/// Get last or current adjustment rule from a list of timezone rules, or null for an
+		/// empty list.
 		/// </summary>
 		public TimeZoneInfo.AdjustmentRule GetTimezoneRule(TimeZoneInfo.AdjustmentRule[] timezoneRules, int year)
 		{
@@ -1072,7 +1071,8 @@ namespace Ralvemex.MPCore
 				}
 				return timezoneRuleCurrent;
 			}
-			return timezoneRules[0];
+			// A time zone without daylight saving has no rule.
+			return null;
 		}
 
 		/// <summary>

@@ -530,8 +530,7 @@ namespace Ralvemex.MPCore
             {
                 case MediaPortalHandler.Language.English: return GUIPropertyKeys.LANGUAGE_CODE_ENGLISH;
                 case MediaPortalHandler.Language.German: return GUIPropertyKeys.LANGUAGE_CODE_GERMAN;
-                // Danish maps to the Dutch language code.
-                case MediaPortalHandler.Language.Danish: return GUIPropertyKeys.LANGUAGE_CODE_DUTCH;
+                case MediaPortalHandler.Language.Danish: return "da";
                 case MediaPortalHandler.Language.Dutch: return GUIPropertyKeys.LANGUAGE_CODE_DUTCH;
                 case MediaPortalHandler.Language.Français: return GUIPropertyKeys.LANGUAGE_CODE_FRENCH;
                 case MediaPortalHandler.Language.Italiano: return GUIPropertyKeys.LANGUAGE_CODE_ITALIAN;
@@ -715,13 +714,19 @@ namespace Ralvemex.MPCore
 
         public static bool SettingsHasSection(string file, PluginProfileHandler.PluginProfile profile)
         {
-            // The Settings object created here is never disposed; a null profile throws.
-            return SettingsHasSection(new MediaPortal.Profile.Settings(file), profile.Name);
+            // The Settings object created here is disposed after the look-up; a null profile throws.
+            using (MediaPortal.Profile.Settings settings = new MediaPortal.Profile.Settings(file))
+            {
+                return SettingsHasSection(settings, profile.Name);
+            }
         }
 
         public static bool SettingsHasSection(string file, string section)
         {
-            return SettingsHasSection(new MediaPortal.Profile.Settings(file), section);
+            using (MediaPortal.Profile.Settings settings = new MediaPortal.Profile.Settings(file))
+            {
+                return SettingsHasSection(settings, section);
+            }
         }
 
         public static bool SettingsHasSection(MediaPortal.Profile.Settings settings, PluginProfileHandler.PluginProfile profile)
@@ -2118,21 +2123,17 @@ namespace Ralvemex.MPCore
 
         public class AudioPlayer : Player
         {
-            public AudioPlayer()
+            public AudioPlayer() : base(PlayerType.Audio, false)
             {
-                // The base parameterless constructor runs first and already calls Initialize, so
-                // an AudioPlayer subscribes its handlers twice.
-                Initialize(PlayerType.Audio, false);
+                // The base constructor calls Initialize once, so the handlers are subscribed once.
             }
         }
 
         public class VideoPlayer : Player
         {
-            public VideoPlayer()
+            public VideoPlayer() : base(PlayerType.Video, true)
             {
-                // The base parameterless constructor runs Initialize as Audio first, then this
-                // call switches to Video with fullscreen; handlers end up subscribed twice.
-                Initialize(PlayerType.Video, true);
+                // The base constructor calls Initialize once, as Video with fullscreen.
             }
         }
 

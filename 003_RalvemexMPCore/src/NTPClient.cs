@@ -60,10 +60,10 @@ namespace Ralvemex.MPCore {
 			/// <para>NTP Synchronisation durchführen (ntpServer muss aufgerufen werden)</para>
 			/// </summary>
 			public bool NTPSynchronizeTime() {
-				// Makes one fresh exchange, then sets the clock from that reply's offset.
+				// Makes one fresh exchange, then sets the clock from that reply's offset. True only
+				// when the clock was set.
 				if (this.IsConnected()) {
-					this.NTPSetTime();
-					return true;
+					return this.NTPSetTime();
 				}
 				return false;
 			}
@@ -292,15 +292,16 @@ namespace Ralvemex.MPCore {
 				// A null server makes every getter return its empty result without any network
 				// traffic.
 				if (this.ntpServer != null) {
-					// Uses the first resolved address on port 123. Any DNS or socket exception is
-					// turned into false.
+					// Uses the first resolved address on port 123. Any DNS or socket exception, and a
+					// reply that takes longer than 5 seconds, is turned into false.
 					try {
 						//UDP Connection
 						this.ntpIPHostEntry = Dns.GetHostEntry(this.ntpServer);
 						//IP Endpoing;
 						this.ntpIPEndPoint = new IPEndPoint(this.ntpIPHostEntry.AddressList[0], 123);
-						//UDP Client
-						this.udpClient = new UdpClient();
+						//UDP Client, of the address's family (IPv4 or IPv6)
+						this.udpClient = new UdpClient(this.ntpIPEndPoint.AddressFamily);
+						this.udpClient.Client.ReceiveTimeout = 5000;
 						//UDP Connect
 						this.udpClient.Connect(this.ntpIPEndPoint);
 						//Request
@@ -321,6 +322,12 @@ namespace Ralvemex.MPCore {
 						this.destinationTimestamp = DateTime.Now;
 					}
 					catch { return false; }
+					finally {
+						// The socket serves one exchange and is closed whatever its outcome.
+						if (this.udpClient != null) {
+							this.udpClient.Close();
+						}
+					}
 					return true;
 				}
 				return false;
@@ -333,7 +340,7 @@ namespace Ralvemex.MPCore {
 			/// <summary>
 			/// Find NTP Time and Save to Computer Time
 			/// </summary>
-			private void NTPSetTime() {
+			private bool NTPSetTime() {
 				//Timestruct für die Angabe der Zeit.
 				Timestruct refTimeStructure;
 				//Zur eigenen Zeit wird der NTP Offset addiert.
@@ -349,7 +356,7 @@ namespace Ralvemex.MPCore {
 				refTimeStructure.wSecond = (short)dtNewTime.Second;
 				refTimeStructure.wMiliseconds = (short)dtNewTime.Millisecond;
 				//Windows Systemzeit anhand neuer refTimeStructure aktualisieren.
-				SetLocalTime(ref refTimeStructure);
+				return SetLocalTime(ref refTimeStructure);
 			}
 			#endregion
 

@@ -386,9 +386,10 @@ namespace Ralvemex.MPCore
             catch (Exception)
             {
                 // Any failure, including network timeout, malformed XML, a missing section or a
-                // bad status id, produces only this one log line; the completed handler still runs
-                // and raises the finished event.
+                // bad status id, produces this one log line and reaches the completed handler as
+                // its error; that handler still runs and raises the finished event.
                 this.WriteLog("System protocol failure!");
+                throw;
             }
         }
 
@@ -399,10 +400,12 @@ namespace Ralvemex.MPCore
         /// <param name="e">Event Args</param>
         internal void OnSearchCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // When the download or parse failed, both flags keep their reset value false, so a
-            // failed search also lands in the "not supported" branch and shows the
-            // upgrade-required notice.
-            if (this.PluginUpdateSupported)
+            // A failed download or parse shows no notice; DownloadUpdateInfo has logged it.
+            if (e.Error != null)
+            {
+                SetNotification("");
+            }
+            else if (this.PluginUpdateSupported)
             {
                 if (this.PluginUpdateAvailable)
                 {
