@@ -29,12 +29,25 @@ public class TVCoreTests
         Assert.False(cards[1].InUse);
         Assert.Equal(CardType.DvbS, cards[2].Type);
         Assert.True(cards[2].InUse);
+        Assert.False(cards[1].Recording);
+        Assert.True(cards[2].Recording);
+        Assert.Equal(string.Empty, cards[1].User);
+        Assert.Equal("recorder", cards[2].User);
         Assert.Null(cards[3].Device);
 
         TvServer server = tv.GetTVServerConnection("127.0.0.1");
         Assert.Equal("dvbs0", tv.GetTVServerCardProperties(server)[2].Device);
+        Assert.Equal("recorder", tv.GetTVServerCardProperties(server)[2].User);
         Assert.True(tv.IsRecording(server));
         Assert.Equal("recorder", tv.GetTVServerCardUser(2).Name);
+
+        // 25 cards and more: the first 24 are reported.
+        for (int i = 3; i <= 25; i++)
+        {
+            TvServerState.Cards.Add(new Card { Name = "tuner " + i });
+        }
+        Assert.Equal("tuner 24", tv.GetTVServerCardProperties()[24].Name);
+        Assert.Equal("tuner 24", tv.GetTVServerCardProperties(server)[24].Name);
     }
 
     [Fact]

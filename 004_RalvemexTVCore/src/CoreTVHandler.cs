@@ -89,7 +89,10 @@ namespace Ralvemex.TVCore
         public bool IsTVServerServiceRunning()
         {
             // A missing service makes ServiceController throw rather than return false.
-            return new ServiceController("TvService").Status == ServiceControllerStatus.Running;
+            using (ServiceController service = new ServiceController("TvService"))
+            {
+                return service.Status == ServiceControllerStatus.Running;
+            }
         }
 
         public void SetTVServerHostAddress(string address)
@@ -179,15 +182,14 @@ namespace Ralvemex.TVCore
             if (GetTVServerCardCount() > 0)
             {
                 // Only indices 1 through 24 are filled, so index 0 stays default and at most 24
-                // cards are reported; a card count of 25 or more is cut to 24 because index 25 is
-                // never reached.
+                // cards are reported; a card count of 25 or more is cut to 24.
                 TVServerCard[] info = new TVServerCard[25];
                 IUser user = new User();
                 IUser ouser = null;
 
                 // The count is queried again on every pass, so each iteration is a server round
                 // trip and a count change mid-loop alters where it stops.
-                for (int i = 1; i <= GetTVServerCardCount() && i <= 25; i++)
+                for (int i = 1; i <= GetTVServerCardCount() && i < 25; i++)
                 {
                     user.CardId = RemoteControl.Instance.CardId(i);
 
@@ -199,17 +201,15 @@ namespace Ralvemex.TVCore
                     info[i].Locked = RemoteControl.Instance.TunerLocked(i);
                     info[i].Scanning = RemoteControl.Instance.IsScanning(i);
                     info[i].Grabbing = RemoteControl.Instance.IsGrabbingEpg(i);
-                    // Recording, timeshifting and scrambled state are read through the out-user
-                    // overloads rather than by card index, and ouser is not set per card
-                    // beforehand.
-                    info[i].Recording = RemoteControl.Instance.IsRecording(out ouser);
-                    info[i].TimeShifting = RemoteControl.Instance.IsTimeShifting(out ouser);
-                    info[i].SignalScrambled = RemoteControl.Instance.IsScrambled(out ouser);
+                    // Recording, timeshifting and scrambled state are asked for the card that
+                    // user.CardId names.
+                    info[i].Recording = RemoteControl.Instance.IsRecording(ref user);
+                    info[i].TimeShifting = RemoteControl.Instance.IsTimeShifting(ref user);
+                    info[i].SignalScrambled = RemoteControl.Instance.IsScrambled(ref user);
                     info[i].SignalQuality = RemoteControl.Instance.SignalQuality(i);
                     info[i].SignalLevel = RemoteControl.Instance.SignalLevel(i);
-                    // user is a fresh User whose only assigned field is CardId, so Name is
-                    // whatever the User constructor sets, never a name read from the card.
-                    info[i].User = user.Name;
+                    // The user the card is in use by, from IsCardInUse; empty when it is free.
+                    info[i].User = ouser != null ? ouser.Name : string.Empty;
                 }
                 return info;
             }
@@ -227,7 +227,7 @@ namespace Ralvemex.TVCore
                 IUser user = new User();
                 IUser ouser = null;
 
-                for (int i = 1; i <= GetTVServerCardCount(tvServer) && i <= 25; i++)
+                for (int i = 1; i <= GetTVServerCardCount(tvServer) && i < 25; i++)
                 {
                     user.CardId = RemoteControl.Instance.CardId(i);
                     vcard = (VirtualCard)tvServer.CardByIndex(user, i);
@@ -246,7 +246,8 @@ namespace Ralvemex.TVCore
                     info[i].SignalScrambled = vcard.IsScrambled;
                     info[i].SignalQuality = vcard.SignalQuality;
                     info[i].SignalLevel = vcard.SignalLevel;
-                    info[i].User = user.Name;
+                    // The card's user, as IsLocked reports it; empty when there is none.
+                    info[i].User = ouser != null ? ouser.Name : string.Empty;
                 }
                 return info;
             }

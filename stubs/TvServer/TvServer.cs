@@ -123,18 +123,10 @@ namespace TvControl
             return user != null;
         }
 
-        public bool IsRecording(out IUser user) { return Any(card => card.Recording, out user); }
-        public bool IsTimeShifting(out IUser user) { return Any(card => card.TimeShifting, out user); }
-        public bool IsScrambled(out IUser user) { return Any(card => card.Scrambled, out user); }
-
-        /// <summary>True when a card is in that state; user is that card's user.</summary>
-        private static bool Any(Predicate<Card> state, out IUser user)
-        {
-            TvServerState.CheckRunning();
-            Card card = TvServerState.Cards.Find(state);
-            user = card == null ? null : card.User;
-            return card != null;
-        }
+        /// <summary>The states of the card that user.CardId names.</summary>
+        public bool IsRecording(ref IUser user) { return TvServerState.Card(user.CardId).Recording; }
+        public bool IsTimeShifting(ref IUser user) { return TvServerState.Card(user.CardId).TimeShifting; }
+        public bool IsScrambled(ref IUser user) { return TvServerState.Card(user.CardId).Scrambled; }
     }
 
     /// <summary>A connection to the server at RemoteControl.HostName.</summary>
