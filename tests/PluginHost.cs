@@ -85,24 +85,20 @@ sealed class PluginHost : IDisposable
         TestHost.Xdotool("key shift");
     }
 
-    /// <summary>The clock ticks at the moment the given timers (plug-in fields) run out.</summary>
-    public void Tick(params string[] timers)
+    /// <summary>
+    /// The clock ticks when the given timer (a plug-in field) has just run out, or lateMs after
+    /// that, as a tick that the host delayed.
+    /// </summary>
+    public void Tick(string timer, int lateMs = 0)
     {
         Type type = typeof(ScreenControlPlugin.ScreenControl);
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
         object clock = type.GetField("Clock", flags).GetValue(Plugin);
-        // The plug-in compares the time of day to the second: start early in a second.
-        while (DateTime.Now.Millisecond > 200)
-        {
-            System.Threading.Thread.Sleep(10);
-        }
-        foreach (string timer in timers)
-        {
-            FieldInfo field = type.GetField(timer, flags);
-            object mode = field.GetValue(Plugin);
-            mode.GetType().GetField("TimerEnd").SetValue(mode, DateTime.Now);
-            field.SetValue(Plugin, mode);
-        }
+        FieldInfo field = type.GetField(timer, flags);
+        object mode = field.GetValue(Plugin);
+        mode.GetType().GetField("TimerEnd").SetValue(mode, DateTime.Now);
+        field.SetValue(Plugin, mode);
+        System.Threading.Thread.Sleep(lateMs);
         type.GetMethod("CheckTimer", flags).Invoke(Plugin, new object[] { clock, EventArgs.Empty });
     }
 

@@ -69,8 +69,9 @@ public class ScreenControlTests
         using (PluginHost host = new PluginHost("ScreenJumpEnabled=yes", "ScreenJumpTargetType=1", "ScreenJumpMusicTargetType=4",
                                                 "ScreenJumpMovieTargetType=6", "ScreenJumpMovieTarget=602", "ScreenJumpScreenListPrevention=1;34"))
         {
+            // A tick that comes late, after the second of the timer's end, still jumps.
             GUIWindowManager.ActivateWindow(6);
-            host.Tick("jumpScreen");
+            host.Tick("jumpScreen", 1500);
             Assert.Equal(0, GUIWindowManager.ActiveWindow);
 
             GUIWindowManager.ActivateWindow(1);

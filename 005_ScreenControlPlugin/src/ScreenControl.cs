@@ -1,5 +1,6 @@
 using System;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Reflection;
 using System.Speech.Recognition;
 using System.Threading;
@@ -548,10 +549,9 @@ namespace ScreenControlPlugin
 
         private bool CheckIfTimerElapsed(DateTime timer)
         {
-            // Matches only when the current wall-clock hour, minute and second equal the target's,
-            // ignoring the date. The 1000 ms clock has to land on that exact second. If a tick is
-            // delayed past it, the timeout does not fire until the same time on a later day.
-            if (DateTime.Now.Hour == timer.Hour && DateTime.Now.Minute == timer.Minute && DateTime.Now.Second == timer.Second)
+            // Matches once, at the first tick at or after the end: the end lies after the previous
+            // tick and not after this one, so a delayed tick still fires it.
+            if (timer > clockLastTick && timer <= clockTick)
             {
                 return true;
             }
@@ -561,6 +561,9 @@ namespace ScreenControlPlugin
 
         private void CheckTimer(object sender, EventArgs eventArgs)
         {
+            clockLastTick = clockTick;
+            clockTick = DateTime.Now;
+
             // The timer only acts while MediaPortal is in the foreground and both the screen and
             // hook handlers were installed.
             if (sender == Clock && hookHandlerInstalled && screenHandlerInstalled && coreHandler.IsMPInForeground())
@@ -1179,9 +1182,9 @@ namespace ScreenControlPlugin
 
         private void CreateScreenshot()
         {
-            // Date parts are not zero-padded. For example, 2024-01-05 09:07:03 gives
-            // "screenshot-202415-973.jpg", so different times can produce the same name.
-            string screenshotFile = "\\screenshot-" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + "-" + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second + ".jpg";
+            // Date parts are zero-padded. For example, 2024-01-05 09:07:03 gives
+            // "screenshot-20240105-090703.jpg", so different times give different names.
+            string screenshotFile = "\\screenshot-" + DateTime.Now.ToString("yyyyMMdd-HHmmss", CultureInfo.InvariantCulture) + ".jpg";
 
             if (!string.IsNullOrEmpty(developmentMode.ScreenshotPath))
             {
@@ -1501,6 +1504,10 @@ namespace ScreenControlPlugin
         }
 
         private System.Windows.Forms.Timer Clock;
+        // The times of the clock's last two ticks: a timer runs out at the tick that first
+        // reaches its end.
+        private DateTime clockLastTick = DateTime.Now;
+        private DateTime clockTick = DateTime.Now;
 
         // Init timer
         private void InitTimer()
@@ -1509,8 +1516,7 @@ namespace ScreenControlPlugin
             if (screenHandlerInstalled && hookHandlerInstalled)
             {
                 Clock = new System.Windows.Forms.Timer();
-                // The clock ticks every second, which CheckIfTimerElapsed's exact-second match
-                // depends on.
+                // The clock ticks every second, so a timer runs out within a second of its end.
                 Clock.Interval = 1000;
                 Clock.Tick += CheckTimer;
                 Clock.Start();

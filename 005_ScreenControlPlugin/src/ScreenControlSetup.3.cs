@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using MediaPortal.Profile;
@@ -306,14 +307,15 @@ namespace ScreenControlPlugin
       _FileWriter.WriteLine("<rule id=\"Commands\" scope=\"public\">");
       _FileWriter.WriteLine("<one-of>");
       // Empty or null command slots are skipped, so unused slots add no empty alternatives to the
-      // one-of list. Every group is written, even a group whose Enabled checkbox is cleared.
-      for (int i = 0; i < combobox_SpeechListening.Items.Count; i++) if (!string.IsNullOrEmpty(speechListeningCommand[i].Command)) _FileWriter.WriteLine("<item>" + speechListeningCommand[i].Command + "</item>");
-      for (int i = 0; i < combobox_SpeechNavigation.Items.Count; i++) if (!string.IsNullOrEmpty(speechNavigationCommand[i].Command)) _FileWriter.WriteLine("<item>" + speechNavigationCommand[i].Command + "</item>");
-      for (int i = 0; i < combobox_SpeechSystem.Items.Count; i++) if (!string.IsNullOrEmpty(speechSystemCommand[i].Command)) _FileWriter.WriteLine("<item>" + speechSystemCommand[i].Command + "</item>");
-      for (int i = 0; i < combobox_SpeechScreen.Items.Count; i++) if (!string.IsNullOrEmpty(speechScreenCommand[i].Command)) _FileWriter.WriteLine("<item>" + speechScreenCommand[i].Command + "</item>");
+      // one-of list. Every group is written, even a group whose Enabled checkbox is cleared. The
+      // command text is escaped, so "&" or "<" in a phrase keeps the grammar well-formed.
+      for (int i = 0; i < combobox_SpeechListening.Items.Count; i++) if (!string.IsNullOrEmpty(speechListeningCommand[i].Command)) _FileWriter.WriteLine("<item>" + SecurityElement.Escape(speechListeningCommand[i].Command) + "</item>");
+      for (int i = 0; i < combobox_SpeechNavigation.Items.Count; i++) if (!string.IsNullOrEmpty(speechNavigationCommand[i].Command)) _FileWriter.WriteLine("<item>" + SecurityElement.Escape(speechNavigationCommand[i].Command) + "</item>");
+      for (int i = 0; i < combobox_SpeechSystem.Items.Count; i++) if (!string.IsNullOrEmpty(speechSystemCommand[i].Command)) _FileWriter.WriteLine("<item>" + SecurityElement.Escape(speechSystemCommand[i].Command) + "</item>");
+      for (int i = 0; i < combobox_SpeechScreen.Items.Count; i++) if (!string.IsNullOrEmpty(speechScreenCommand[i].Command)) _FileWriter.WriteLine("<item>" + SecurityElement.Escape(speechScreenCommand[i].Command) + "</item>");
       // Only the command text of a plugin entry becomes a phrase. Its ID and Name are kept only in
       // the settings file.
-      for (int i = 0; i < combobox_SpeechPlugin.Items.Count; i++) if (!string.IsNullOrEmpty(speechPluginCommand[i].Command)) _FileWriter.WriteLine("<item>" + speechPluginCommand[i].Command + "</item>");
+      for (int i = 0; i < combobox_SpeechPlugin.Items.Count; i++) if (!string.IsNullOrEmpty(speechPluginCommand[i].Command)) _FileWriter.WriteLine("<item>" + SecurityElement.Escape(speechPluginCommand[i].Command) + "</item>");
       // These closing tags must mirror the opening lines above in reverse order for the grammar to
       // be well-formed XML.
       _FileWriter.WriteLine("</one-of>");
