@@ -67,6 +67,8 @@ public class ScreenControlSetupTests
         answer.Stop();
         Assert.Equal("ScreenControl", message);
         Assert.True(setup.Visible);
+        // Closed, so no window of this test lies under the pointer when later tests hide theirs.
+        setup.Close();
     }
 
     [Fact]

@@ -115,10 +115,7 @@ public class ScreenControlTests
         using (PluginHost host = new PluginHost("PowerEnabled=yes", "PowerFullScreenPrevention=no", "ExtendedActivityDetectionEnabled=yes",
                                                 "BrightnessEnabled=yes", "DefaultBrightnessLevel=150", "TimeoutBrightnessLevel=40",
                                                 "TurnoffEnabled=yes", "ScreensaverEnabled=yes", "SwitchoffEnabled=yes",
-                                                "TVDeviceType=0", "TVDeviceIPAddress=127.0.0.1",
-                                                // Hiding the host window moves the pointer onto windows that other tests left
-                                                // open; that crossing is no activity of a person.
-                                                "MouseActivityDetectionEnabled=no"))
+                                                "TVDeviceType=0", "TVDeviceIPAddress=127.0.0.1"))
         {
             Assert.Equal(150, Brightness());
 
