@@ -76,8 +76,9 @@ namespace Ralvemex.UICore
             
             for (int i = 0; i < FieldCount; i++)
             {
-                Bytes[i * 2] = (byte)(base.GetFieldValue(i) >> 8);
-                Bytes[i * 2 + 1] = (byte)base.GetFieldValue(i);
+                int group = base.GetFieldValue(i);
+                Bytes[i * 2] = (byte)(group >> 8);
+                Bytes[i * 2 + 1] = (byte)group;
             }
             return Bytes;
         }
