@@ -15,23 +15,23 @@ internal sealed class NativeLoader : IDisposable
     private InitProc init;
     private GetProcProc getProc;
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal delegate ResultCode UintQueryProc(nint p0, ref uint p1);
+    internal delegate ResultCode UintQueryProc(nint handle, ref uint value);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal delegate ResultCode StringQueryProc(nint p0, nint p1);
+    internal delegate ResultCode StringQueryProc(nint handle, nint buffer);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal delegate ResultCode ArrayQueryProc(nint p0, ref uint p1);
+    internal delegate ResultCode ArrayQueryProc(nint handles, ref uint count);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     internal delegate ResultCode InitProc();
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal delegate ResultCode StructQueryProc(nint p0, uint p1, nint p2);
+    internal delegate ResultCode StructQueryProc(nint handle, uint p1, nint record);
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal delegate nint GetProcProc(uint p0);
+    internal delegate nint GetProcProc(uint id);
     [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-    private extern static nint GetProcAddress(nint p0, string p1);
+    private extern static nint GetProcAddress(nint module, string procName);
     [DllImport("kernel32.dll", EntryPoint = "LoadLibrary", CharSet = CharSet.Unicode, SetLastError = true)]
-    private extern static nint LoadLibrary(string p0);
+    private extern static nint LoadLibrary(string fileName);
     [DllImport("kernel32.dll", EntryPoint = "FreeLibrary", CharSet = CharSet.Unicode, SetLastError = true)]
-    private extern static int FreeLibrary(nint p0);
+    private extern static int FreeLibrary(nint module);
     public NativeLoader()
     {
         // The pointer size picks the library name, so the native module's bitness matches the
@@ -39,20 +39,20 @@ internal sealed class NativeLoader : IDisposable
         this.Initialize((IntPtr.Size == 8 ? StringResolver.ResolveString(-71950545) : StringResolver.ResolveString(-71950497)));
     }
     /// <summary>
-    /// Decodes at most y bytes from offset x and stops at the first zero byte; with no zero, all y
-    /// bytes are decoded with the system ANSI code page.
+    /// Decodes at most count bytes from offset and stops at the first zero byte; with no zero, all
+    /// count bytes are decoded with the system ANSI code page.
     /// </summary>
-    internal string ReadAnsiString(byte[] i, int x, int y)
+    internal string ReadAnsiString(byte[] bytes, int offset, int count)
     {
-        int num = x + y;
-        for (int i2 = x; i2 < num; i2++)
+        int num = offset + count;
+        for (int i2 = offset; i2 < num; i2++)
         {
-            if (i[i2] == 0)
+            if (bytes[i2] == 0)
             {
-                return System.Text.Encoding.Default.GetString(i, x, i2 - x);
+                return System.Text.Encoding.Default.GetString(bytes, offset, i2 - offset);
             }
         }
-        return System.Text.Encoding.Default.GetString(i, x, y);
+        return System.Text.Encoding.Default.GetString(bytes, offset, count);
     }
     public void Dispose()
     {
@@ -61,80 +61,80 @@ internal sealed class NativeLoader : IDisposable
             FreeLibrary(this.moduleHandle);
         }
     }
-    internal ResultCode QueryArray(ref nint[] i, ref uint x)
+    internal ResultCode QueryArray(ref nint[] handles, ref uint count)
     {
         ResultCode result = ResultCode.NotAvailable;
         if (this.arrayQuery != null)
         {
-            // The buffer holds i.Length handles; an empty array throws at i[0].
-            nint intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(i[0]) * i.Length);
-            result = this.arrayQuery(intPtr, ref x);
+            // The buffer holds handles.Length handles; an empty array throws at handles[0].
+            nint intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(handles[0]) * handles.Length);
+            result = this.arrayQuery(intPtr, ref count);
             if (result == ResultCode.Success)
             {
-                // Exactly i.Length entries are copied back, whatever count the native call leaves
-                // in x.
-                Marshal.Copy(intPtr, i, 0, i.Length);
+                // Exactly handles.Length entries are copied back, whatever the native call leaves in
+                // count.
+                Marshal.Copy(intPtr, handles, 0, handles.Length);
             }
             Marshal.FreeCoTaskMem(intPtr);
         }
         return result;
     }
-    internal ResultCode QueryUint(nint i, ref int x)
+    internal ResultCode QueryUint(nint handle, ref int value)
     {
         ResultCode result = ResultCode.NotAvailable;
         if (this.uintQuery != null)
         {
             uint num = 0u;
-            result = this.uintQuery(i, ref num);
+            result = this.uintQuery(handle, ref num);
             if (result == ResultCode.Success)
             {
                 // Convert.ToInt32 throws OverflowException for values above int.MaxValue.
-                x = Convert.ToInt32(num);
+                value = Convert.ToInt32(num);
             }
         }
         return result;
     }
-    internal ResultCode QueryString(nint i, ref string x)
+    internal ResultCode QueryString(nint handle, ref string value)
     {
         ResultCode result = ResultCode.NotAvailable;
         if (this.stringQuery != null)
         {
             byte[] array = new byte[64];
             nint intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(array[0]) * array.Length);
-            result = this.stringQuery(i, intPtr);
-            // The buffer is copied before it is freed, whatever the result, but x changes only on
-            // Success.
+            result = this.stringQuery(handle, intPtr);
+            // The buffer is copied before it is freed, whatever the result, but value changes only
+            // on Success.
             Marshal.Copy(intPtr, array, 0, array.Length);
             Marshal.FreeCoTaskMem(intPtr);
             if (result == ResultCode.Success)
             {
-                x = this.ReadAnsiString(array, 0, 64);
+                value = this.ReadAnsiString(array, 0, 64);
             }
         }
         return result;
     }
-    internal ResultCode QueryStruct(nint i, uint x, ref NativeInfo y)
+    internal ResultCode QueryStruct(nint handle, uint x, ref NativeInfo record)
     {
         ResultCode result = ResultCode.NotAvailable;
         if (this.structQuery != null)
         {
             // The record is stamped with LayoutSize before it is copied into native memory.
-            y.lv = StructSize.LayoutSize;
+            record.layoutSize = StructSize.LayoutSize;
             nint intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(NativeInfo)));
-            Marshal.StructureToPtr(y, intPtr, true);
-            result = this.structQuery(i, 15u, intPtr);
+            Marshal.StructureToPtr(record, intPtr, true);
+            result = this.structQuery(handle, 15u, intPtr);
             if (result == ResultCode.Success)
             {
-                // y is replaced only on Success; on failure it keeps the stamped input.
-                y = (NativeInfo)Marshal.PtrToStructure(intPtr, typeof(NativeInfo));
+                // record is replaced only on Success; on failure it keeps the stamped input.
+                record = (NativeInfo)Marshal.PtrToStructure(intPtr, typeof(NativeInfo));
             }
             Marshal.FreeCoTaskMem(intPtr);
         }
         return result;
     }
-    internal void Initialize(string i)
+    internal void Initialize(string fileName)
     {
-        this.moduleHandle = LoadLibrary(i);
+        this.moduleHandle = LoadLibrary(fileName);
         if (this.moduleHandle != IntPtr.Zero)
         {
             // Only this export is found by name; all the others are resolved through it by numeric

@@ -2,30 +2,30 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Loads the native audio module that matches the process width and resolves its exported functions on demand.
+/// Loads the native graphics-driver module that matches the process width and resolves its exported functions on demand.
 /// </summary>
 internal sealed class NativeModuleLoader {
     internal AllocateMemoryDelegate Allocator;
-    internal InitializeDelegate InitializeFunction;
-    internal bool InitializeResolved;
-    internal ReleaseDelegate ReleaseFunction;
-    internal bool ReleaseResolved;
-    internal ResetDelegate ResetFunction;
-    internal bool ResetResolved;
+    internal AdapterActiveDelegate AdapterActiveFunction;
+    internal bool AdapterActiveResolved;
+    internal AdapterInfoDelegate AdapterInfoFunction;
+    internal bool AdapterInfoResolved;
+    internal AdapterCountDelegate AdapterCountFunction;
+    internal bool AdapterCountResolved;
     internal StartDelegate StartFunction;
     internal bool StartResolved;
-    internal StopDelegate StopFunction;
-    internal bool StopResolved;
+    internal CreateDelegate CreateFunction;
+    internal bool CreateResolved;
     internal ShutdownDelegate ShutdownFunction;
     internal bool ShutdownResolved;
-    internal OpenDeviceDelegate OpenDeviceFunction;
-    internal bool OpenDeviceResolved;
-    internal CloseDeviceDelegate CloseDeviceFunction;
-    internal bool CloseDeviceResolved;
-    internal QueryDelegate QueryFunction;
-    internal bool QueryResolved;
-    internal ControlDelegate ControlFunction;
-    internal bool ControlResolved;
+    internal ActivityDelegate ActivityFunction;
+    internal bool ActivityResolved;
+    internal FanSpeedDelegate FanSpeedFunction;
+    internal bool FanSpeedResolved;
+    internal FanSpeedInfoDelegate FanSpeedInfoFunction;
+    internal bool FanSpeedInfoResolved;
+    internal TemperatureDelegate TemperatureFunction;
+    internal bool TemperatureResolved;
 
     /// <summary>
     /// GetProcAddress has only an ANSI export with no A or W variant, so the name is marshalled as
@@ -108,40 +108,40 @@ internal sealed class NativeModuleLoader {
         return Marshal.GetDelegateForFunctionPointer(address, delegateType);
     }
 
-    internal InitializeDelegate GetInitializeFunction() {
-        if (!InitializeResolved && InitializeFunction == null) {
+    internal AdapterActiveDelegate GetAdapterActiveFunction() {
+        if (!AdapterActiveResolved && AdapterActiveFunction == null) {
             // The flag is set before the lookup. A missing export is searched for only once, and
             // later calls return null without calling GetProcAddress again. Every getter below
             // follows this pattern.
-            InitializeResolved = true;
+            AdapterActiveResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71951349));
             if (address != IntPtr.Zero) {
-                InitializeFunction = (InitializeDelegate)GetDelegate(address, typeof(InitializeDelegate));
+                AdapterActiveFunction = (AdapterActiveDelegate)GetDelegate(address, typeof(AdapterActiveDelegate));
             }
         }
-        return InitializeFunction;
+        return AdapterActiveFunction;
     }
 
-    internal ReleaseDelegate GetReleaseFunction() {
-        if (!ReleaseResolved && ReleaseFunction == null) {
-            ReleaseResolved = true;
+    internal AdapterInfoDelegate GetAdapterInfoFunction() {
+        if (!AdapterInfoResolved && AdapterInfoFunction == null) {
+            AdapterInfoResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71950874));
             if (address != IntPtr.Zero) {
-                ReleaseFunction = (ReleaseDelegate)GetDelegate(address, typeof(ReleaseDelegate));
+                AdapterInfoFunction = (AdapterInfoDelegate)GetDelegate(address, typeof(AdapterInfoDelegate));
             }
         }
-        return ReleaseFunction;
+        return AdapterInfoFunction;
     }
 
-    internal ResetDelegate GetResetFunction() {
-        if (!ResetResolved && ResetFunction == null) {
-            ResetResolved = true;
+    internal AdapterCountDelegate GetAdapterCountFunction() {
+        if (!AdapterCountResolved && AdapterCountFunction == null) {
+            AdapterCountResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71950908));
             if (address != IntPtr.Zero) {
-                ResetFunction = (ResetDelegate)GetDelegate(address, typeof(ResetDelegate));
+                AdapterCountFunction = (AdapterCountDelegate)GetDelegate(address, typeof(AdapterCountDelegate));
             }
         }
-        return ResetFunction;
+        return AdapterCountFunction;
     }
 
     internal StartDelegate GetStartFunction() {
@@ -155,15 +155,15 @@ internal sealed class NativeModuleLoader {
         return StartFunction;
     }
 
-    internal StopDelegate GetStopFunction() {
-        if (!StopResolved && StopFunction == null) {
-            StopResolved = true;
+    internal CreateDelegate GetCreateFunction() {
+        if (!CreateResolved && CreateFunction == null) {
+            CreateResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71950957));
             if (address != IntPtr.Zero) {
-                StopFunction = (StopDelegate)GetDelegate(address, typeof(StopDelegate));
+                CreateFunction = (CreateDelegate)GetDelegate(address, typeof(CreateDelegate));
             }
         }
-        return StopFunction;
+        return CreateFunction;
     }
 
     internal ShutdownDelegate GetShutdownFunction() {
@@ -177,47 +177,47 @@ internal sealed class NativeModuleLoader {
         return ShutdownFunction;
     }
 
-    internal OpenDeviceDelegate GetOpenDeviceFunction() {
-        if (!OpenDeviceResolved && OpenDeviceFunction == null) {
-            OpenDeviceResolved = true;
+    internal ActivityDelegate GetActivityFunction() {
+        if (!ActivityResolved && ActivityFunction == null) {
+            ActivityResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71951026));
             if (address != IntPtr.Zero) {
-                OpenDeviceFunction = (OpenDeviceDelegate)GetDelegate(address, typeof(OpenDeviceDelegate));
+                ActivityFunction = (ActivityDelegate)GetDelegate(address, typeof(ActivityDelegate));
             }
         }
-        return OpenDeviceFunction;
+        return ActivityFunction;
     }
 
-    internal CloseDeviceDelegate GetCloseDeviceFunction() {
-        if (!CloseDeviceResolved && CloseDeviceFunction == null) {
-            CloseDeviceResolved = true;
+    internal FanSpeedDelegate GetFanSpeedFunction() {
+        if (!FanSpeedResolved && FanSpeedFunction == null) {
+            FanSpeedResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71951051));
             if (address != IntPtr.Zero) {
-                CloseDeviceFunction = (CloseDeviceDelegate)GetDelegate(address, typeof(CloseDeviceDelegate));
+                FanSpeedFunction = (FanSpeedDelegate)GetDelegate(address, typeof(FanSpeedDelegate));
             }
         }
-        return CloseDeviceFunction;
+        return FanSpeedFunction;
     }
 
-    internal QueryDelegate GetQueryFunction() {
-        if (!QueryResolved && QueryFunction == null) {
-            QueryResolved = true;
+    internal FanSpeedInfoDelegate GetFanSpeedInfoFunction() {
+        if (!FanSpeedInfoResolved && FanSpeedInfoFunction == null) {
+            FanSpeedInfoResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71951077));
             if (address != IntPtr.Zero) {
-                QueryFunction = (QueryDelegate)GetDelegate(address, typeof(QueryDelegate));
+                FanSpeedInfoFunction = (FanSpeedInfoDelegate)GetDelegate(address, typeof(FanSpeedInfoDelegate));
             }
         }
-        return QueryFunction;
+        return FanSpeedInfoFunction;
     }
 
-    internal ControlDelegate GetControlFunction() {
-        if (!ControlResolved && ControlFunction == null) {
-            ControlResolved = true;
+    internal TemperatureDelegate GetTemperatureFunction() {
+        if (!TemperatureResolved && TemperatureFunction == null) {
+            TemperatureResolved = true;
             nint address = GetProcAddress(ModuleHandle, StringResolver.ResolveString(-71950595));
             if (address != IntPtr.Zero) {
-                ControlFunction = (ControlDelegate)GetDelegate(address, typeof(ControlDelegate));
+                TemperatureFunction = (TemperatureDelegate)GetDelegate(address, typeof(TemperatureDelegate));
             }
         }
-        return ControlFunction;
+        return TemperatureFunction;
     }
 }

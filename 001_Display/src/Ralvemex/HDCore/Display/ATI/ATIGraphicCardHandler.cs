@@ -38,7 +38,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0;
             }
 
-            return this.cardReadings[activeAdapterIndex].lf;
+            return this.cardReadings[activeAdapterIndex].FanSpeedPercent;
         }
 
         public int GetCurrentFanSpeed(int activeAdapterIndex) {
@@ -46,7 +46,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0;
             }
 
-            return this.cardReadings[activeAdapterIndex].lg;
+            return this.cardReadings[activeAdapterIndex].FanSpeed;
         }
 
         public int GetCurrentActivity(int activeAdapterIndex) {
@@ -54,7 +54,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0;
             }
 
-            return this.cardReadings[activeAdapterIndex].lc;
+            return this.cardReadings[activeAdapterIndex].Activity;
         }
 
         public float GetCurrentEngineClockSpeed(int activeAdapterIndex) {
@@ -62,7 +62,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0.0f;
             }
 
-            return this.cardReadings[activeAdapterIndex].ky;
+            return this.cardReadings[activeAdapterIndex].EngineClockSpeed;
         }
 
         public float GetCurrentMemoryClockSpeed(int activeAdapterIndex) {
@@ -70,7 +70,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0.0f;
             }
 
-            return this.cardReadings[activeAdapterIndex].kz;
+            return this.cardReadings[activeAdapterIndex].MemoryClockSpeed;
         }
 
         public int GetCurrentDownstreamWidthPCI(int activeAdapterIndex) {
@@ -78,7 +78,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0;
             }
 
-            return this.cardReadings[activeAdapterIndex].ld;
+            return this.cardReadings[activeAdapterIndex].DownstreamWidthPCI;
         }
 
         public float GetCurrentTemperature(int activeAdapterIndex) {
@@ -86,7 +86,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0.0f;
             }
 
-            return this.cardReadings[activeAdapterIndex].la;
+            return this.cardReadings[activeAdapterIndex].Temperature;
         }
 
         public float GetCurrentVoltage(int activeAdapterIndex) {
@@ -94,7 +94,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return 0.0f;
             }
 
-            return this.cardReadings[activeAdapterIndex].lb;
+            return this.cardReadings[activeAdapterIndex].Voltage;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Ralvemex.HDCore.Display.ATI {
                 return StringResolver.ResolveString(-71950688);
             }
 
-            return this.cardDetails[activeAdapterIndex].lo;
+            return this.cardDetails[activeAdapterIndex].Name;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Ralvemex.HDCore.Display.ATI {
         /// The lists are rebuilt from scratch, so scanning again does not append duplicates.
         /// </summary>
         internal void ScanAdapters(bool activeOnly) {
-            // Khởi tạo danh sách
+            // Start with empty lists
             this.adapterIndices = new List<int>();
             this.cardDetails = new List<CardDetails>();
             this.cardCount = 0;
@@ -173,38 +173,38 @@ namespace Ralvemex.HDCore.Display.ATI {
             int currentErrorCode = -1;
             int numAdapters = 0;
 
-            if (this.driverApi != null && this.driverApi.GetStopFunction() != null) {
-                currentErrorCode = this.driverApi.GetStopFunction()(this.driverApi.Allocator, 0);
+            if (this.driverApi != null && this.driverApi.GetCreateFunction() != null) {
+                currentErrorCode = this.driverApi.GetCreateFunction()(this.driverApi.Allocator, 0);
             }
 
             if (currentErrorCode == 0) {
-                if (this.driverApi.GetResetFunction() != null) {
-                    this.driverApi.GetResetFunction()(ref numAdapters);
+                if (this.driverApi.GetAdapterCountFunction() != null) {
+                    this.driverApi.GetAdapterCountFunction()(ref numAdapters);
                 }
 
                 if (numAdapters > 0) {
                     AdapterList AdapterStruct = new AdapterList();
 
-                    if (this.driverApi.GetReleaseFunction() != null) {
+                    if (this.driverApi.GetAdapterInfoFunction() != null) {
                         // The structure is copied into unmanaged memory, filled by the driver,
                         // then copied back out.
-                        int adapterInfoSize = Marshal.SizeOf((object)AdapterStruct);
+                        int adapterInfoSize = Marshal.SizeOf(AdapterStruct);
                         IntPtr adapterInfoPtr = Marshal.AllocCoTaskMem(adapterInfoSize);
-                        Marshal.StructureToPtr((object)AdapterStruct, adapterInfoPtr, false);
+                        Marshal.StructureToPtr(AdapterStruct, adapterInfoPtr, false);
 
-                        if (this.driverApi.GetReleaseFunction() != null) {
-                            currentErrorCode = this.driverApi.GetReleaseFunction()(adapterInfoPtr, adapterInfoSize);
+                        if (this.driverApi.GetAdapterInfoFunction() != null) {
+                            currentErrorCode = this.driverApi.GetAdapterInfoFunction()(adapterInfoPtr, adapterInfoSize);
                         }
 
                         if (currentErrorCode == 0) {
-                            AdapterStruct = (AdapterList)Marshal.PtrToStructure(adapterInfoPtr, ((object)AdapterStruct).GetType());
+                            AdapterStruct = (AdapterList)Marshal.PtrToStructure(adapterInfoPtr, AdapterStruct.GetType());
                             Marshal.FreeCoTaskMem(adapterInfoPtr);
 
                             int status = 0;
 
                             for (int i2 = 0; i2 < numAdapters; i2++) {
-                                if (this.driverApi.GetInitializeFunction() != null) {
-                                    currentErrorCode = this.driverApi.GetInitializeFunction()(AdapterStruct.hd[i2].ge, ref status);
+                                if (this.driverApi.GetAdapterActiveFunction() != null) {
+                                    currentErrorCode = this.driverApi.GetAdapterActiveFunction()(AdapterStruct.Adapters[i2].AdapterIndex, ref status);
                                 }
 
                                 if (currentErrorCode == 0) {
@@ -212,19 +212,19 @@ namespace Ralvemex.HDCore.Display.ATI {
                                     // flag records their state.
                                     if (status != 0 || !activeOnly) {
                                         CardDetails adapter = new CardDetails();
-                                        adapter.lh = (status == 0) ? false : true;
+                                        adapter.IsActive = status != 0;
                                         // adapterIndices and cardDetails are appended in the same
                                         // order. RefreshReadings relies on this to pair them by
                                         // position.
-                                        this.adapterIndices.Add(AdapterStruct.hd[i2].ge);
-                                        adapter.lo = AdapterStruct.hd[i2].gk.Trim();
+                                        this.adapterIndices.Add(AdapterStruct.Adapters[i2].AdapterIndex);
+                                        adapter.Name = AdapterStruct.Adapters[i2].AdapterName.Trim();
                                         this.cardCount++;
 
                                         CardCapabilities adapterCapabilities = default(CardCapabilities);
 
-                                        if (this.driverApi.GetQueryFunction() != null) {
-                                            currentErrorCode = this.driverApi.GetQueryFunction()(
-                                                AdapterStruct.hd[i2].ge,
+                                        if (this.driverApi.GetFanSpeedInfoFunction() != null) {
+                                            currentErrorCode = this.driverApi.GetFanSpeedInfoFunction()(
+                                                AdapterStruct.Adapters[i2].AdapterIndex,
                                                 0,
                                                 out adapterCapabilities);
                                         }
@@ -233,10 +233,10 @@ namespace Ralvemex.HDCore.Display.ATI {
                                         // default details. Both fan flags then stay false, so
                                         // RefreshReadings skips both fan reads for it.
                                         if (currentErrorCode == 0) {
-                                            // Bit 1 and bit 4 of kd decide which fan reads
+                                            // Bit 1 and bit 4 of Flags decide which fan reads
                                             // RefreshReadings attempts.
-                                            adapter.li = (adapterCapabilities.kd & 1) == 1;
-                                            adapter.lj = (adapterCapabilities.kd & 4) == 4;
+                                            adapter.HasFanSpeedPercent = (adapterCapabilities.Flags & 1) == 1;
+                                            adapter.HasFanSpeed = (adapterCapabilities.Flags & 4) == 4;
                                             adapter.lk = adapterCapabilities.kf;
                                             adapter.lm = adapterCapabilities.ke;
                                             adapter.ll = adapterCapabilities.kh;
@@ -260,7 +260,7 @@ namespace Ralvemex.HDCore.Display.ATI {
         /// scanned adapter, even when every read fails.
         /// </summary>
         internal void RefreshReadings() {
-            // Khởi tạo danh sách
+            // Start with an empty list
             this.cardReadings = new List<CardReadings>();
 
             int cIndex = 0;
@@ -278,62 +278,62 @@ namespace Ralvemex.HDCore.Display.ATI {
                 // Reset before each read. A missing entry point or a failed call leaves the field
                 // at its default of 0.
                 result = -1;
-                if (this.driverApi.GetControlFunction() != null) {
-                    result = this.driverApi.GetControlFunction()(lIndex, 0, out adapterTemperature);
+                if (this.driverApi.GetTemperatureFunction() != null) {
+                    result = this.driverApi.GetTemperatureFunction()(lIndex, 0, out adapterTemperature);
                 }
 
                 if (result == 0) {
                     // The raw value is scaled by 1/1000, so 65000 becomes 65.0.
-                    adapterStat.la = (float)(adapterTemperature.kx / 1000.0f);
+                    adapterStat.Temperature = (float)(adapterTemperature.Temperature / 1000.0f);
                 }
 
                 // cIndex walks cardDetails in step with adapterIndices.
-                if (this.cardDetails[cIndex].li) {
+                if (this.cardDetails[cIndex].HasFanSpeedPercent) {
                     // Fan speed attempt
                     result = -1;
                     adapterFanSpeed = new FanSpeedReading();
-                    // kt is set before the call because the struct is passed by ref and carries
-                    // the request to the driver.
-                    adapterFanSpeed.kt = 1;
-                    if (this.driverApi.GetCloseDeviceFunction() != null) {
-                        result = this.driverApi.GetCloseDeviceFunction()(lIndex, 0, ref adapterFanSpeed);
+                    // SpeedType is set before the call because the struct is passed by ref and
+                    // carries the request to the driver.
+                    adapterFanSpeed.SpeedType = 1;
+                    if (this.driverApi.GetFanSpeedFunction() != null) {
+                        result = this.driverApi.GetFanSpeedFunction()(lIndex, 0, ref adapterFanSpeed);
                     }
 
                     if (result == 0) {
-                        adapterStat.lf = adapterFanSpeed.ku;
+                        adapterStat.FanSpeedPercent = adapterFanSpeed.Speed;
                     }
                 }
 
-                if (this.cardDetails[cIndex].lj) {
+                if (this.cardDetails[cIndex].HasFanSpeed) {
                     // Fan RPM attempt
                     result = -1;
                     adapterFanRpm = new FanSpeedReading();
-                    adapterFanRpm.kt = 2;
-                    if (this.driverApi.GetCloseDeviceFunction() != null) {
-                        result = this.driverApi.GetCloseDeviceFunction()(lIndex, 0, ref adapterFanRpm);
+                    adapterFanRpm.SpeedType = 2;
+                    if (this.driverApi.GetFanSpeedFunction() != null) {
+                        result = this.driverApi.GetFanSpeedFunction()(lIndex, 0, ref adapterFanRpm);
                     }
 
                     if (result == 0) {
-                        adapterStat.lg = adapterFanRpm.ku;
+                        adapterStat.FanSpeed = adapterFanRpm.Speed;
                     }
                 }
 
                 // Performance stats check
                 result = -1;
                 adapterCurrentAll = new PerformanceReading();
-                if (this.driverApi.GetOpenDeviceFunction() != null) {
-                    result = this.driverApi.GetOpenDeviceFunction()(lIndex, out adapterCurrentAll);
+                if (this.driverApi.GetActivityFunction() != null) {
+                    result = this.driverApi.GetActivityFunction()(lIndex, out adapterCurrentAll);
                 }
 
                 if (result == 0) {
                     // The first value is scaled by 1/1000, so 1100 becomes 1.1. Both clocks are
                     // scaled by 1/100, so 85000 becomes 850.0.
-                    adapterStat.lb = (float)(adapterCurrentAll.kl / 1000.0f);
-                    adapterStat.lc = adapterCurrentAll.km;
-                    adapterStat.ld = adapterCurrentAll.kp;
+                    adapterStat.Voltage = (float)(adapterCurrentAll.Voltage / 1000.0f);
+                    adapterStat.Activity = adapterCurrentAll.Activity;
+                    adapterStat.DownstreamWidthPCI = adapterCurrentAll.DownstreamWidth;
                     adapterStat.le = adapterCurrentAll.kn;
-                    adapterStat.ky = (float)(adapterCurrentAll.kj / 100.0f);
-                    adapterStat.kz = (float)(adapterCurrentAll.kk / 100.0f);
+                    adapterStat.EngineClockSpeed = (float)(adapterCurrentAll.EngineClock / 100.0f);
+                    adapterStat.MemoryClockSpeed = (float)(adapterCurrentAll.MemoryClock / 100.0f);
                 }
 
                 // Add status to list

@@ -104,8 +104,7 @@ namespace Ralvemex.HDCore.Display.NVIDIA
             this._temperatures = new List<NVIDIA_Temperature>();
             for (int i = 0; i < this.physicalGPUCount; i++)
             {
-                NativeInfo gpuThermalSettings;
-                gpuThermalSettings = default(NativeInfo);
+                NativeInfo gpuThermalSettings = default(NativeInfo);
                 // A GPU whose query fails adds no readings, so list positions can differ from GPU
                 // indices.
                 if ((int)this.nvidiaAPI.QueryStruct(this.physicalGPUHandle[i], 15u, ref gpuThermalSettings) == 0)
