@@ -648,9 +648,9 @@ internal sealed class ColorPalette
 	{
 		colorDialog = new ColorDialog();
 
-		colorDialog.mt();
+		colorDialog.Show();
 
-		colorDialog.mr(new ColorDialog.ColorSelectedHandler(this.OnColorSelected));
+		colorDialog.AddColorSelected(new ColorDialog.ColorSelectedHandler(this.OnColorSelected));
 	}
 
 	internal void
@@ -665,7 +665,7 @@ internal sealed class ColorPalette
 	OnColorSelected(object sender, ColorDialog.ColorSelectedEventArgs e)
 	{
 		if (isCustomHovered && GetCustomEnabled()) {
-			SetSelectedColor(e.py());
+			SetSelectedColor(e.GetColor());
 		}
 	}
 

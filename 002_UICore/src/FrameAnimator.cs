@@ -4,14 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Timers;
-using Array = System.Array;
-using Console = System.Console;
-using DateTime = System.DateTime;
-using Math = System.Math;
-using Object = System.Object;
-using ArgumentException = System.ArgumentException;
-using EventArgs = System.EventArgs;
-using Exception = System.Exception;
 using Timer = System.Timers.Timer;
 using ImageBoxControl = Ralvemex.UICore.Base.ImageBox.ImageBoxControl;
 using RotationType = Ralvemex.UICore.Base.ImageBox.RotationType;
@@ -158,11 +150,9 @@ internal sealed class FrameAnimator : IDisposable {
 	internal void ShowFrame(int index) {
 		Bitmap lockTarget = this.Image;
 		if (lockTarget != null) {
-			bool lockTaken = false;
-			try {
-				// Timer ticks run on a pool thread, so frame selection on the shared bitmap is
-				// serialized by locking the bitmap itself.
-				System.Threading.Monitor.Enter(lockTarget, ref lockTaken);
+			// Timer ticks run on a pool thread, so frame selection on the shared bitmap is
+			// serialized by locking the bitmap itself.
+			lock (lockTarget) {
 				try {
 					// An index at or past the frame count shows the first frame instead.
 					if (index >= this.FrameCount) {
@@ -173,12 +163,8 @@ internal sealed class FrameAnimator : IDisposable {
 					// whenever another frame is selected.
 					this.CurrentBitmap = this.Image;
 					this.CurrentSize = new Size(this.CurrentBitmap.Size.Width, this.CurrentBitmap.Size.Height);
-					this.Control.adv();
+					this.Control.OnFrameChanged();
 				} catch {
-				}
-			} finally {
-				if (lockTaken) {
-					System.Threading.Monitor.Exit(lockTarget);
 				}
 			}
 		}
@@ -187,9 +173,7 @@ internal sealed class FrameAnimator : IDisposable {
 	internal void AdvanceFrame() {
 		Bitmap lockTarget = this.Image;
 		if (lockTarget != null) {
-			bool lockTaken = false;
-			try {
-				System.Threading.Monitor.Enter(lockTarget, ref lockTaken);
+			lock (lockTarget) {
 				try {
 					// The index is selected before it is incremented, so CurrentFrame always names
 					// the next frame to show. It wraps to 0 after the last frame.
@@ -200,12 +184,8 @@ internal sealed class FrameAnimator : IDisposable {
 					}
 					this.CurrentBitmap = this.Image;
 					this.CurrentSize = new Size(this.CurrentBitmap.Size.Width, this.CurrentBitmap.Size.Height);
-					this.Control.adv();
+					this.Control.OnFrameChanged();
 				} catch {
-				}
-			} finally {
-				if (lockTaken) {
-					System.Threading.Monitor.Exit(lockTarget);
 				}
 			}
 		}

@@ -18,8 +18,7 @@ internal sealed class ImageResources
 	{
 		if (object.ReferenceEquals(resourceManager, null))
 		{
-			ResourceManager manager = new ResourceManager(ResourceStrings.ResolveString(-1914693423), typeof(ImageResources).Assembly);
-			resourceManager = manager;
+			resourceManager = new ResourceManager(ResourceStrings.ResolveString(-1914693423), typeof(ImageResources).Assembly);
 		}
 		return resourceManager;
 	}
@@ -36,175 +35,146 @@ internal sealed class ImageResources
 
 	internal static Bitmap LoadBitmap01()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693444), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693444), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap02()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693481), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693481), resourceCulture);
 	}
 
 	internal static Icon LoadIcon01()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693263), resourceCulture);
-		return (Icon) obj2;
+		return (Icon)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693263), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap03()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693272), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693272), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap04()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693312), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693312), resourceCulture);
 	}
 
 	internal static Icon LoadIcon02()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693324), resourceCulture);
-		return (Icon) obj2;
+		return (Icon)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693324), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap05()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693332), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693332), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap06()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693367), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693367), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap07()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693122), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693122), resourceCulture);
 	}
 
 	internal static Icon LoadIcon03()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693160), resourceCulture);
-		return (Icon) obj2;
+		return (Icon)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693160), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap08()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693200), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693200), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap09()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693212), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693212), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap10()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693219), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914693219), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap11()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691979), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691979), resourceCulture);
 	}
 
 	internal static Icon LoadIcon04()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691989), resourceCulture);
-		return (Icon) obj2;
+		return (Icon)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691989), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap12()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692030), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692030), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap13()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692040), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692040), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap14()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692079), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692079), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap15()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692091), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914692091), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap16()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691871), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691871), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap17()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691878), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691878), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap18()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691916), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691916), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap19()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691922), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691922), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap20()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691966), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691966), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap21()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691722), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691722), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap22()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691731), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691731), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap23()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691775), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691775), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap24()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691783), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691783), resourceCulture);
 	}
 
 	internal static Bitmap LoadBitmap25()
 	{
-		object obj2 = GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691795), resourceCulture);
-		return (Bitmap) obj2;
+		return (Bitmap)GetResourceManager().GetObject(ResourceStrings.ResolveString(-1914691795), resourceCulture);
 	}
 }
