@@ -10,7 +10,6 @@ namespace Ralvemex.MPCore {
 			English,
 			German
 		}
-		#region Libary Imports
 		public enum BrowserType {
 			/// <summary>
 			/// browserNothing is 0, the default value of a BrowserType field.
@@ -21,6 +20,5 @@ namespace Ralvemex.MPCore {
 			browserBrowseTheWeb,
 			browserOperaMobileLauncher,
 		}
-		#endregion
 	}
 }

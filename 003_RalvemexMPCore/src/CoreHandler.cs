@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.ServiceProcess;
-using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 
@@ -48,41 +47,41 @@ namespace Ralvemex.MPCore
 		public string GetProcessorFeatures()
 		{
 			string systemProcssorFeatures = string.Empty;
-			if (IsProcessorFeaturePresent(UInt32.Parse("3")))
+			if (IsProcessorFeaturePresent(3))
 			{
 				systemProcssorFeatures += MPStrings.executeMMXInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("3")))
+			if (IsProcessorFeaturePresent(3))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executePFInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("6")))
+			if (IsProcessorFeaturePresent(6))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeXMMIInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("9")))
+			if (IsProcessorFeaturePresent(9))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeDECInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("8")))
+			if (IsProcessorFeaturePresent(8))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeVFPInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("6")))
+			if (IsProcessorFeaturePresent(6))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeSSEInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("10")))
+			if (IsProcessorFeaturePresent(10))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeWIInstructions;
 			}
-			if (IsProcessorFeaturePresent(UInt32.Parse("13")))
+			if (IsProcessorFeaturePresent(13))
 			{
 				if (systemProcssorFeatures.Length > 0) systemProcssorFeatures += "; ";
 				systemProcssorFeatures += MPStrings.executeVIInstructions;
@@ -187,17 +186,17 @@ namespace Ralvemex.MPCore
 		/// <returns>Return 0 if creation was successfull</returns>
 		public int CreateRestorePoint(RestoreType restoreType, string restoreDescription, out long restoreSequence)
 		{
-			RESTOREPOINTINFO pVoid = new RESTOREPOINTINFO();
+			RESTOREPOINTINFO restorePointInfo = new RESTOREPOINTINFO();
 			STATEMGRSTATUS pStatusMgrStatus = new STATEMGRSTATUS();
 			try
 			{
-				pVoid.dwEventType = (int)RestoreEvent.BEGIN_SYSTEM_CHANGE;
-				pVoid.dwRestorePtType = (int)restoreType;
-				pVoid.llSequenceNumber = 0L;
-				pVoid.szDescription = restoreDescription;
+				restorePointInfo.dwEventType = (int)RestoreEvent.BEGIN_SYSTEM_CHANGE;
+				restorePointInfo.dwRestorePtType = (int)restoreType;
+				restorePointInfo.llSequenceNumber = 0L;
+				restorePointInfo.szDescription = restoreDescription;
 				// BEGIN_SYSTEM_CHANGE opens a restore point. The sequence number returned in the
 				// status is what RestoreRestorePoint and CancelRestorePoint take later.
-				SRSetRestorePointW(ref pVoid, out pStatusMgrStatus);
+				SRSetRestorePointW(ref restorePointInfo, out pStatusMgrStatus);
 			}
 			catch
 			{
@@ -218,15 +217,15 @@ namespace Ralvemex.MPCore
 		/// <returns>Return 0 if completion was successfull</returns>
 		public int RestoreRestorePoint(long restoreSequence)
 		{
-			RESTOREPOINTINFO pVoid = new RESTOREPOINTINFO();
+			RESTOREPOINTINFO restorePointInfo = new RESTOREPOINTINFO();
 			STATEMGRSTATUS pStatusMgrStatus = new STATEMGRSTATUS();
 			try
 			{
 				// This sends END_SYSTEM_CHANGE with only the sequence number, leaving the restore
 				// point type at its default of 0.
-				pVoid.dwEventType = (int)RestoreEvent.END_SYSTEM_CHANGE;
-				pVoid.llSequenceNumber = restoreSequence;
-				SRSetRestorePointW(ref pVoid, out pStatusMgrStatus);
+				restorePointInfo.dwEventType = (int)RestoreEvent.END_SYSTEM_CHANGE;
+				restorePointInfo.llSequenceNumber = restoreSequence;
+				SRSetRestorePointW(ref restorePointInfo, out pStatusMgrStatus);
 			}
 			catch
 			{
@@ -242,16 +241,16 @@ namespace Ralvemex.MPCore
 		/// <returns>Return 0 if cancelation was successfull</returns>
 		public int CancelRestorePoint(long restoreSequence)
 		{
-			RESTOREPOINTINFO pVoid = new RESTOREPOINTINFO();
+			RESTOREPOINTINFO restorePointInfo = new RESTOREPOINTINFO();
 			STATEMGRSTATUS pStatusMgrStatus = new STATEMGRSTATUS();
 			try
 			{
-				pVoid.dwEventType = (int)RestoreEvent.END_SYSTEM_CHANGE;
+				restorePointInfo.dwEventType = (int)RestoreEvent.END_SYSTEM_CHANGE;
 				// The same END_SYSTEM_CHANGE, sent with CANCELLED_OPERATION as the type, cancels
 				// the point instead of completing it.
-				pVoid.dwRestorePtType = (int)RestoreType.CancelledOperation;
-				pVoid.llSequenceNumber = restoreSequence;
-				SRSetRestorePointW(ref pVoid, out pStatusMgrStatus);
+				restorePointInfo.dwRestorePtType = (int)RestoreType.CancelledOperation;
+				restorePointInfo.llSequenceNumber = restoreSequence;
+				SRSetRestorePointW(ref restorePointInfo, out pStatusMgrStatus);
 			}
 			catch
 			{
@@ -581,7 +580,7 @@ namespace Ralvemex.MPCore
 		{
 			// This detects the newer ActivateWindow overload by looking for a private instance
 			// field on GUIWindow through reflection.
-			return ((!(typeof(GUIWindow).GetField(MPStrings.activateWindowParameterField, BindingFlags.NonPublic | BindingFlags.Instance) == null)));
+			return typeof(GUIWindow).GetField(MPStrings.activateWindowParameterField, BindingFlags.NonPublic | BindingFlags.Instance) != null;
 		}
 
 		/// <summary>
@@ -968,7 +967,7 @@ namespace Ralvemex.MPCore
 			if (timezone == null) return 0;
 			// BaseUtcOffset ignores daylight saving. Hours and Minutes carry the same sign, so
 			// -03:30 gives -180 + -30 = -210 minutes.
-			return Convert.ToInt32((timezone.BaseUtcOffset.Hours * 60) + timezone.BaseUtcOffset.Minutes);
+			return (timezone.BaseUtcOffset.Hours * 60) + timezone.BaseUtcOffset.Minutes;
 		}
 
 		/// <summary>

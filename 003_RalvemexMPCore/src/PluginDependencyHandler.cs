@@ -103,16 +103,15 @@ namespace Ralvemex.MPCore
 
         public string GetPluginDependencyErrorMessage(int number, PluginDependencyResult result)
         {
-            PluginDependencyResult result2 = result;
-            if (result2 != PluginDependencyResult.Unknown)
+            if (result != PluginDependencyResult.Unknown)
             {
-                if (result2 == PluginDependencyResult.GeneralError)
+                if (result == PluginDependencyResult.GeneralError)
                 {
                     // The number is cast to PluginCollection only for its display name. A value
                     // the enum does not define prints as the plain integer.
                     return string.Format("{0} {1}", (PluginProfileHandler.PluginCollection)number, "Unknown error");
                 }
-                if (result2 == PluginDependencyResult.WrongCoreVersion)
+                if (result == PluginDependencyResult.WrongCoreVersion)
                 {
                     return string.Format("{0} {1}", (PluginProfileHandler.PluginCollection)number, "Wrong core version");
                 }

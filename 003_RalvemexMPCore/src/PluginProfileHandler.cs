@@ -127,16 +127,16 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin SleepControl
 
                     plugin.Number = (int)PluginCollection.SleepControl;
-                    plugin.Name = ResourceStrings.ai(1114901107);
-                    plugin.NameInternal = ResourceStrings.ai(1114900999);
-                    plugin.Title = ResourceStrings.ai(1114901107);
+                    plugin.Name = ResourceStrings.ResolveString(1114901107);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900999);
+                    plugin.Title = ResourceStrings.ResolveString(1114901107);
                     // All derived names take NameInternal as their input, so it must be assigned
                     // before these lines.
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     // This plugin has no profile file, so GetPluginShareSettings leaves its
                     // profile folder null.
                     plugin.ProfileDirectory = null;
@@ -147,7 +147,7 @@ namespace Ralvemex.MPCore
                     plugin.Language = LoadLanguage(plugin.NameInternal);
                     // The base year comes from a resource and is widened to a range that ends in
                     // the current year.
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     // These minimum core versions belong to this plugin. A null entry means no
@@ -170,14 +170,14 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin MailTip
 
                     plugin.Number = (int)PluginCollection.MailTip;
-                    plugin.Name = ResourceStrings.ai(1114901044);
-                    plugin.NameInternal = ResourceStrings.ai(1114901044);
-                    plugin.Title = ResourceStrings.ai(1114901044);
+                    plugin.Name = ResourceStrings.ResolveString(1114901044);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901044);
+                    plugin.Title = ResourceStrings.ResolveString(1114901044);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     // Plugins with a profile file also get the setting folder as their default
                     // profile folder, which the shared settings can later redirect.
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
@@ -186,7 +186,7 @@ namespace Ralvemex.MPCore
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901190));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901190));
                     // The overlay dialog number is stored on the main plugin together with its
                     // dialog skin file. Plugins without an overlay use 0 and null.
                     plugin.DialogNumber = (int)PluginCollection.MailTipOverlay;
@@ -209,21 +209,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin VolumeControl
 
                     plugin.Number = (int)PluginCollection.VolumeControl;
-                    plugin.Name = ResourceStrings.ai(1114901203);
-                    plugin.NameInternal = ResourceStrings.ai(1114901222);
-                    plugin.Title = ResourceStrings.ai(1114901203);
+                    plugin.Name = ResourceStrings.ResolveString(1114901203);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901222);
+                    plugin.Title = ResourceStrings.ResolveString(1114901203);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -244,22 +244,22 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin Stocks
 
                     plugin.Number = (int)PluginCollection.Stocks;
-                    plugin.Name = ResourceStrings.ai(1114901130);
-                    plugin.NameInternal = ResourceStrings.ai(1114901130);
+                    plugin.Name = ResourceStrings.ResolveString(1114901130);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901130);
                     // The title comes from a different resource than the name.
-                    plugin.Title = ResourceStrings.ai(1114901125);
+                    plugin.Title = ResourceStrings.ResolveString(1114901125);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -280,21 +280,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin HTPCInfo
 
                     plugin.Number = (int)PluginCollection.HTPCInfo;
-                    plugin.Name = ResourceStrings.ai(1114901166);
-                    plugin.NameInternal = ResourceStrings.ai(1114901182);
-                    plugin.Title = ResourceStrings.ai(1114901166);
+                    plugin.Name = ResourceStrings.ResolveString(1114901166);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901182);
+                    plugin.Title = ResourceStrings.ResolveString(1114901166);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -315,21 +315,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin BingImage
 
                     plugin.Number = (int)PluginCollection.BingImage;
-                    plugin.Name = ResourceStrings.ai(1114901327);
-                    plugin.NameInternal = ResourceStrings.ai(1114901342);
-                    plugin.Title = ResourceStrings.ai(1114901327);
+                    plugin.Name = ResourceStrings.ResolveString(1114901327);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901342);
+                    plugin.Title = ResourceStrings.ResolveString(1114901327);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901358));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901358));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -350,21 +350,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin ScreenControl
 
                     plugin.Number = (int)PluginCollection.ScreenControl;
-                    plugin.Name = ResourceStrings.ai(1114901371);
-                    plugin.NameInternal = ResourceStrings.ai(1114901262);
-                    plugin.Title = ResourceStrings.ai(1114901371);
+                    plugin.Name = ResourceStrings.ResolveString(1114901371);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901262);
+                    plugin.Title = ResourceStrings.ResolveString(1114901371);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -385,21 +385,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin RemoteControl
 
                     plugin.Number = (int)PluginCollection.RemoteControl;
-                    plugin.Name = ResourceStrings.ai(1114901266);
-                    plugin.NameInternal = ResourceStrings.ai(1114901285);
-                    plugin.Title = ResourceStrings.ai(1114901266);
+                    plugin.Name = ResourceStrings.ResolveString(1114901266);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901285);
+                    plugin.Title = ResourceStrings.ResolveString(1114901266);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901449));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901449));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -420,21 +420,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin WorldWeather
 
                     plugin.Number = (int)PluginCollection.WorldWeather;
-                    plugin.Name = ResourceStrings.ai(1114901446);
-                    plugin.NameInternal = ResourceStrings.ai(1114901482);
-                    plugin.Title = ResourceStrings.ai(1114901446);
+                    plugin.Name = ResourceStrings.ResolveString(1114901446);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901482);
+                    plugin.Title = ResourceStrings.ResolveString(1114901446);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901503));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901503));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -455,21 +455,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin WorldClock
 
                     plugin.Number = (int)PluginCollection.WorldClock;
-                    plugin.Name = ResourceStrings.ai(1114901492);
-                    plugin.NameInternal = ResourceStrings.ai(1114901402);
-                    plugin.Title = ResourceStrings.ai(1114901492);
+                    plugin.Name = ResourceStrings.ResolveString(1114901492);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901402);
+                    plugin.Title = ResourceStrings.ResolveString(1114901492);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901055));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901055));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -490,21 +490,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin WorldNews
 
                     plugin.Number = (int)PluginCollection.WorldNews;
-                    plugin.Name = ResourceStrings.ai(1114901417);
-                    plugin.NameInternal = ResourceStrings.ai(1114901432);
-                    plugin.Title = ResourceStrings.ai(1114901417);
+                    plugin.Name = ResourceStrings.ResolveString(1114901417);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114901432);
+                    plugin.Title = ResourceStrings.ResolveString(1114901417);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901358));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901358));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -525,21 +525,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin MediaTip
 
                     plugin.Number = (int)PluginCollection.MediaTip;
-                    plugin.Name = ResourceStrings.ai(1114900552);
-                    plugin.NameInternal = ResourceStrings.ai(1114900552);
-                    plugin.Title = ResourceStrings.ai(1114900552);
+                    plugin.Name = ResourceStrings.ResolveString(1114900552);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900552);
+                    plugin.Title = ResourceStrings.ResolveString(1114900552);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900569));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900569));
                     plugin.DialogNumber = (int)PluginCollection.MediaTipOverlay;
                     plugin.DialogSkinFile = BuildDialogSkinFile(plugin.NameInternal);
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -560,21 +560,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin WorldPlaces
 
                     plugin.Number = (int)PluginCollection.WorldPlaces;
-                    plugin.Name = ResourceStrings.ai(1114900566);
-                    plugin.NameInternal = ResourceStrings.ai(1114900603);
-                    plugin.Title = ResourceStrings.ai(1114900566);
+                    plugin.Name = ResourceStrings.ResolveString(1114900566);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900603);
+                    plugin.Title = ResourceStrings.ResolveString(1114900566);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900489));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900489));
                     plugin.DialogNumber = (int)PluginCollection.WorldPlacesOverlay;
                     plugin.DialogSkinFile = BuildDialogSkinFile(plugin.NameInternal);
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -595,21 +595,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin SkinInfo
 
                     plugin.Number = (int)PluginCollection.SkinInfo;
-                    plugin.Name = ResourceStrings.ai(1114900486);
-                    plugin.NameInternal = ResourceStrings.ai(1114900486);
-                    plugin.Title = ResourceStrings.ai(1114900486);
+                    plugin.Name = ResourceStrings.ResolveString(1114900486);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900486);
+                    plugin.Title = ResourceStrings.ResolveString(1114900486);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900569));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900569));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     // This plugin declares no core versions at all, so no core version requirement
@@ -632,21 +632,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin PowerControl
 
                     plugin.Number = (int)PluginCollection.PowerControl;
-                    plugin.Name = ResourceStrings.ai(1114900503);
-                    plugin.NameInternal = ResourceStrings.ai(1114900539);
-                    plugin.Title = ResourceStrings.ai(1114900503);
+                    plugin.Name = ResourceStrings.ResolveString(1114900503);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900539);
+                    plugin.Title = ResourceStrings.ResolveString(1114900503);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900569));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900569));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -667,21 +667,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin UpdateControl
 
                     plugin.Number = (int)PluginCollection.UpdateControl;
-                    plugin.Name = ResourceStrings.ai(1114900680);
-                    plugin.NameInternal = ResourceStrings.ai(1114900691);
-                    plugin.Title = ResourceStrings.ai(1114900680);
+                    plugin.Name = ResourceStrings.ResolveString(1114900680);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900691);
+                    plugin.Title = ResourceStrings.ResolveString(1114900680);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900569));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900569));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -702,21 +702,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin VoiceMemo
 
                     plugin.Number = (int)PluginCollection.VoiceMemo;
-                    plugin.Name = ResourceStrings.ai(1114900711);
-                    plugin.NameInternal = ResourceStrings.ai(1114900711);
-                    plugin.Title = ResourceStrings.ai(1114900727);
+                    plugin.Name = ResourceStrings.ResolveString(1114900711);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900711);
+                    plugin.Title = ResourceStrings.ResolveString(1114900727);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = MediaPortalHandler.GetSettingDirectory();
                     plugin.ProfileFile = BuildProfileFile(plugin.NameInternal);
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114901503));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114901503));
                     plugin.DialogNumber = 0;
                     plugin.DialogSkinFile = null;
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -737,21 +737,21 @@ namespace Ralvemex.MPCore
                     #region MediaPortal Plugin Dashboard
 
                     plugin.Number = (int)PluginCollection.Dashboard;
-                    plugin.Name = ResourceStrings.ai(1114900614);
-                    plugin.NameInternal = ResourceStrings.ai(1114900614);
-                    plugin.Title = ResourceStrings.ai(1114900614);
+                    plugin.Name = ResourceStrings.ResolveString(1114900614);
+                    plugin.NameInternal = ResourceStrings.ResolveString(1114900614);
+                    plugin.Title = ResourceStrings.ResolveString(1114900614);
                     plugin.Suffix = BuildSuffix(plugin.NameInternal);
-                    plugin.Author = ResourceStrings.ai(1114901012);
+                    plugin.Author = ResourceStrings.ResolveString(1114901012);
                     plugin.SkinFile = BuildSkinFile(plugin.NameInternal);
                     plugin.SettingDirectory = MediaPortalHandler.GetSettingDirectory();
-                    plugin.SettingFile = ResourceStrings.ai(1114899225);
+                    plugin.SettingFile = ResourceStrings.ResolveString(1114899225);
                     plugin.ProfileDirectory = null;
                     plugin.ProfileFile = null;
                     plugin.ButtonFocusImage = BuildButtonFocusImage(plugin.NameInternal);
                     plugin.ButtonNoFocusImage = BuildButtonNoFocusImage(plugin.NameInternal);
                     plugin.HoverImage = BuildHoverImage(plugin.NameInternal);
                     plugin.Language = LoadLanguage(plugin.NameInternal);
-                    plugin.Year = AppendCurrentYear(ResourceStrings.ai(1114900569));
+                    plugin.Year = AppendCurrentYear(ResourceStrings.ResolveString(1114900569));
                     plugin.DialogNumber = (int)PluginCollection.DashboardOverlay;
                     plugin.DialogSkinFile = BuildDialogSkinFile(plugin.NameInternal);
                     plugin.SystemCoreVersion = new Version(1, 3, 4, 0);
@@ -823,10 +823,10 @@ namespace Ralvemex.MPCore
 
             // The using block disposes the reader once both values have been read. An empty
             // default means a missing key is treated as not configured.
-            using (Settings xmlreader = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ai(1114900630))))
+            using (Settings xmlreader = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ResolveString(1114900630))))
             {
-                strSettingDirectory = MediaPortalHandler.GetSettingAsString(xmlreader, profile, ResourceStrings.ai(1114900665), string.Empty);
-                strProfileDirectory = MediaPortalHandler.GetSettingAsString(xmlreader, profile, ResourceStrings.ai(1114900810), string.Empty);
+                strSettingDirectory = MediaPortalHandler.GetSettingAsString(xmlreader, profile, ResourceStrings.ResolveString(1114900665), string.Empty);
+                strProfileDirectory = MediaPortalHandler.GetSettingAsString(xmlreader, profile, ResourceStrings.ResolveString(1114900810), string.Empty);
             }
 
             // A stored shared setting folder is used only if it is set and still exists on disk.
@@ -870,15 +870,15 @@ namespace Ralvemex.MPCore
         /// <returns>MediaPortal Plugin Profile</returns>
         public PluginProfile SetPluginShareSettings(PluginProfile profile, string directory)
         {
-            using (Settings xmlwriter = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ai(1114900630))))
+            using (Settings xmlwriter = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ResolveString(1114900630))))
             {
                 // Setting
-                MediaPortalHandler.SetSettingAsString(xmlwriter, profile, ResourceStrings.ai(1114900665), directory);
+                MediaPortalHandler.SetSettingAsString(xmlwriter, profile, ResourceStrings.ResolveString(1114900665), directory);
 
                 // Profile
                 if (!string.IsNullOrEmpty(profile.ProfileFile) && Directory.Exists(directory))
                 {
-                    MediaPortalHandler.SetSettingAsString(xmlwriter, profile, ResourceStrings.ai(1114900810), directory);
+                    MediaPortalHandler.SetSettingAsString(xmlwriter, profile, ResourceStrings.ResolveString(1114900810), directory);
                 }
             }
 
@@ -897,13 +897,13 @@ namespace Ralvemex.MPCore
         /// <returns>MediaPortal Plugin Profile</returns>
         public PluginProfile ResetPluginShareSettings(PluginProfile profile)
         {
-            using (Settings xmlwriter = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ai(1114900630))))
+            using (Settings xmlwriter = new Settings(Path.Combine(MediaPortalHandler.GetInstallationDirectory(), ResourceStrings.ResolveString(1114900630))))
             {
                 // Setting
-                MediaPortalHandler.RemoveSetting(xmlwriter, profile, ResourceStrings.ai(1114900665));
+                MediaPortalHandler.RemoveSetting(xmlwriter, profile, ResourceStrings.ResolveString(1114900665));
 
                 // Profile
-                MediaPortalHandler.RemoveSetting(xmlwriter, profile, ResourceStrings.ai(1114900810));
+                MediaPortalHandler.RemoveSetting(xmlwriter, profile, ResourceStrings.ResolveString(1114900810));
             }
 
             // Both keys are removed before re-reading, so the returned profile falls back to the
@@ -935,28 +935,28 @@ namespace Ralvemex.MPCore
         /// </summary>
         /// <param name="similarname">similar name</param>
         /// <returns>plugin suffix</returns>
-        internal string BuildSuffix(string similarname) { return string.Format(ResourceStrings.ai(1114900827), similarname); }
+        internal string BuildSuffix(string similarname) { return string.Format(ResourceStrings.ResolveString(1114900827), similarname); }
 
         /// <summary>
         /// Get MediaPortal Plugin Profile File
         /// </summary>
         /// <param name="similarname">similar name</param>
         /// <returns>profile file name</returns>
-        internal string BuildProfileFile(string similarname) { return string.Format(ResourceStrings.ai(1114900823), similarname).ToLower(); }
+        internal string BuildProfileFile(string similarname) { return string.Format(ResourceStrings.ResolveString(1114900823), similarname).ToLower(); }
 
         /// <summary>
         /// Get MediaPortal Plugin Skin File
         /// </summary>
         /// <param name="similarname">similar name</param>
         /// <returns>skin file name</returns>
-        internal string BuildSkinFile(string similarname) { return string.Format(ResourceStrings.ai(1114900823), similarname).ToLower(); }
+        internal string BuildSkinFile(string similarname) { return string.Format(ResourceStrings.ResolveString(1114900823), similarname).ToLower(); }
 
         /// <summary>
         /// Get MediaPortal Plugin Dialog Skin File
         /// </summary>
         /// <param name="similarname">similar name</param>
         /// <returns>dialog skin file name</returns>
-        internal string BuildDialogSkinFile(string similarname) { return string.Format(ResourceStrings.ai(1114900833), similarname).ToLower(); }
+        internal string BuildDialogSkinFile(string similarname) { return string.Format(ResourceStrings.ResolveString(1114900833), similarname).ToLower(); }
 
         /// <summary>
         /// Get MediaPortal Plugin Language
@@ -972,10 +972,10 @@ namespace Ralvemex.MPCore
             // cope with it.
             if (Directory.Exists(strPath))
             {
-                Settings xmlreader = new Settings(Path.Combine(MediaPortalHandler.GetSettingDirectory(), ResourceStrings.ai(1114899225)));
+                Settings xmlreader = new Settings(Path.Combine(MediaPortalHandler.GetSettingDirectory(), ResourceStrings.ResolveString(1114899225)));
                 // The language is read from the main settings file, with a resource default when
                 // the key is missing.
-                string strLanguage = xmlreader.GetValueAsString(ResourceStrings.ai(1114898669), ResourceStrings.ai(1114898683), ResourceStrings.ai(1114898676));
+                string strLanguage = xmlreader.GetValueAsString(ResourceStrings.ResolveString(1114898669), ResourceStrings.ResolveString(1114898683), ResourceStrings.ResolveString(1114898676));
                 // If the stored language is empty, the country falls back to the current GUI
                 // language instead of a culture derived from the stored name.
                 string strCountry = !string.IsNullOrEmpty(strLanguage) ? MediaPortal.GUI.Library.GUILocalizeStrings.GetCultureName(strLanguage) : MediaPortal.GUI.Library.GUILocalizeStrings.CurrentLanguage();
@@ -1017,7 +1017,7 @@ namespace Ralvemex.MPCore
         /// </summary>
         /// <param name="similarname">similar name</param>
         /// <returns>hover image name</returns>
-        internal string BuildHoverImage(string similarname) { return string.Format(ResourceStrings.ai(1114900852), similarname).ToLower(); }
+        internal string BuildHoverImage(string similarname) { return string.Format(ResourceStrings.ResolveString(1114900852), similarname).ToLower(); }
 
         /// <summary>
         /// Get MediaPortal Plugin Year
@@ -1038,14 +1038,14 @@ namespace Ralvemex.MPCore
             // 2015 the result is "2012", then the resource separator, then "2015". Because
             // DateTime.Now is read on every call, the same profile built in different years gives
             // different Year text.
-            return string.Format("{0}{1}{2}", strYear, ResourceStrings.ai(1114900760), DateTime.Now.Year);
+            return string.Format("{0}{1}{2}", strYear, ResourceStrings.ResolveString(1114900760), DateTime.Now.Year);
         }
 
         /// <summary>
         /// Get MediaPortal Donation Text
         /// </summary>
         /// <returns>Plugin Donation Text</returns>
-        internal string GetDonationText() { return ResourceStrings.ai(1114900752); }
+        internal string GetDonationText() { return ResourceStrings.ResolveString(1114900752); }
 
         /// <summary>
         /// Get MediaPortal Donation Link
@@ -1058,7 +1058,7 @@ namespace Ralvemex.MPCore
         /// </summary>
         /// <param name="NameInternal">internal Plugin name</param>
         /// <returns>Plugin Help Link</returns>
-        internal string BuildHelpLink(string NameInternal) { return NameInternal + ResourceStrings.ai(1114900903); }
+        internal string BuildHelpLink(string NameInternal) { return NameInternal + ResourceStrings.ResolveString(1114900903); }
 
         /// <summary>
         /// Get MediaPortal Plugin Secret Key
