@@ -169,7 +169,7 @@ namespace Ralvemex.TVCore
                 // The card id comes from RemoteControl.Instance, not from tvServer, so both must
                 // point at the same host.
                 user.CardId = RemoteControl.Instance.CardId(card);
-                vcard = (VirtualCard)tvServer.CardByIndex(user, card);
+                vcard = tvServer.CardByIndex(user, card);
                 // The method returns the user reported by IsLocked, not the user built above; it
                 // stays null when tvServer is null or has no cards.
                 vcard.IsLocked(out ouser);
@@ -230,7 +230,7 @@ namespace Ralvemex.TVCore
                 for (int i = 1; i <= GetTVServerCardCount(tvServer) && i < 25; i++)
                 {
                     user.CardId = RemoteControl.Instance.CardId(i);
-                    vcard = (VirtualCard)tvServer.CardByIndex(user, i);
+                    vcard = tvServer.CardByIndex(user, i);
                     info[i].Device = vcard.Device;
                     info[i].Name = vcard.Name;
                     info[i].Type = vcard.Type;
